@@ -1,0 +1,6 @@
+using Xunit;
+
+namespace BelvoTia.Tests
+{
+    [CollectionDefinition("UI", DisableParallelization = true)] public class UiCollection { }
+}
