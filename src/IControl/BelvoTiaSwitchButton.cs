@@ -176,9 +176,6 @@ namespace BelvoTia.IControl
                             this.StrockState = this.StrockState == StrockState.Open ? StrockState.Close : StrockState.Open;
                             OnStrockStateChanged(e);
                         };
-                    // Subscribed on a knob created in this same getter, so the Enter-key toggle is
-                    // tied to that knob instance.
-                    this.StrockButton.KeyPress += BelvoTiaSwitchButton_KeyPress;
                 }
                 return this._strockButton;
             }
@@ -302,6 +299,8 @@ namespace BelvoTia.IControl
             this.InnerDuiControl.Controls.Add(this.StrockButton);
             this.SetRadius();
             this.SetStyle();
+            // The Enter-key toggle listens on the switch itself: the knob is disabled and gets no keys.
+            this.KeyPress += BelvoTiaSwitchButton_KeyPress;
             // The knob is a square sized from the control's short side, so any resize must
             // recompute it.
             this.SizeChanged += (a, b) =>

@@ -15,6 +15,7 @@ namespace DSkin.Controls
     {
         private bool sudokuDrawBackImage;
         private Padding sudokuPartitionWidth;
+        private bool layeredPainting;
 
         public DSkinBaseControl()
         {
@@ -99,11 +100,34 @@ namespace DSkin.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // An OnLayeredPaint override may call base.OnPaint: that inner call draws nothing more.
+            if (layeredPainting)
+            {
+                return;
+            }
             base.OnPaint(e);
-            PaintContent(e);
-            OnLayeredPaint(e);
+            layeredPainting = true;
+            try
+            {
+                PaintContent(e);
+                OnLayeredPaint(e);
+            }
+            finally
+            {
+                layeredPainting = false;
+            }
             Borders.Draw(e.Graphics, Size);
             DuiBackgroundRender.DrawOutline(e.Graphics, Size);
+        }
+
+        /// <summary>The content area: the client area less the Padding, where docked child controls go.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = ClientRectangle;
+                return new Rectangle(r.X + Padding.Left, r.Y + Padding.Top, r.Width - Padding.Horizontal, r.Height - Padding.Vertical);
+            }
         }
 
         internal void MouseFromSurface(DuiBaseControl.MouseKind kind, MouseEventArgs e)
