@@ -106,50 +106,11 @@ namespace DSkin.Controls
             Graphics g = e.Graphics;
             Rectangle r = ClientRectangle;
             Image state = pressed && PressedImage != null ? PressedImage : hover && HoverImage != null ? HoverImage : NormalImage;
-            if (state != null)
+            Color fill = pressed && !PressColor.IsEmpty ? PressColor : hover && !HoverColor.IsEmpty ? HoverColor : BaseColor;
+            using (GraphicsPath path = GraphicsPathHelper.CreatePath(r, Radius, RoundStyle, true))
             {
-                if (DrawButtonSudoku)
-                {
-                    DuiPaint.Sudoku(g, state, r, new Padding(Math.Min(state.Width, state.Height) / 3));
-                }
-                else if (AdaptImage)
-                {
-                    g.DrawImage(state, r);
-                }
-                else
-                {
-                    g.DrawImage(state, DuiPaint.Align(state.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
-                }
-            }
-            else
-            {
-                Color fill = pressed && !PressColor.IsEmpty ? PressColor : hover && !HoverColor.IsEmpty ? HoverColor : BaseColor;
-                SmoothingMode old = g.SmoothingMode;
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                using (GraphicsPath path = GraphicsPathHelper.CreatePath(r, Radius, RoundStyle, true))
-                {
-                    if (fill.A > 0)
-                    {
-                        using (Brush b = IsPureColor || Height < 2 ? (Brush)new SolidBrush(fill)
-                            : new LinearGradientBrush(r, ControlPaint.Light(fill, 0.3f), fill, LinearGradientMode.Vertical))
-                        {
-                            g.FillPath(b, path);
-                        }
-                    }
-                    if (ShowButtonBorder && ButtonBorderWidth > 0 && ButtonBorderColor.A > 0)
-                    {
-                        using (Pen pen = new Pen(ButtonBorderColor, ButtonBorderWidth))
-                        {
-                            g.DrawPath(pen, path);
-                        }
-                    }
-                }
-                g.SmoothingMode = old;
-            }
-            if (Image != null)
-            {
-                Size size = ImageSize.IsEmpty ? Image.Size : ImageSize;
-                g.DrawImage(Image, DuiPaint.Align(size, r, ImageAlign, ImageOffset));
+                DuiPaint.Face(g, r, path, state, AdaptImage, DrawButtonSudoku, fill, IsPureColor, ShowButtonBorder ? ButtonBorderColor : Color.Empty,
+                    ButtonBorderWidth, Image, ImageSize, ImageAlign, ImageOffset);
             }
             Rectangle text = new Rectangle(TextInnerPadding.Left + TextPadding, TextInnerPadding.Top,
                 Width - TextInnerPadding.Horizontal - 2 * TextPadding, Height - TextInnerPadding.Vertical);

@@ -63,46 +63,10 @@ namespace DSkin.DirectUI
             Graphics g = e.Graphics;
             Rectangle r = new Rectangle(Point.Empty, Size);
             Image state = pressed && PressedImage != null ? PressedImage : IsMouseEnter && HoverImage != null ? HoverImage : NormalImage;
-            if (state != null)
+            Color fill = pressed && !PressColor.IsEmpty ? PressColor : IsMouseEnter && !HoverColor.IsEmpty ? HoverColor : BaseColor;
+            using (GraphicsPath path = DuiPaint.RoundPath(new RectangleF(0, 0, Width - 1, Height - 1), Radius))
             {
-                if (AdaptImage)
-                {
-                    g.DrawImage(state, r);
-                }
-                else
-                {
-                    g.DrawImage(state, DuiPaint.Align(state.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
-                }
-            }
-            else
-            {
-                Color fill = pressed && !PressColor.IsEmpty ? PressColor : IsMouseEnter && !HoverColor.IsEmpty ? HoverColor : BaseColor;
-                SmoothingMode old = g.SmoothingMode;
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                using (GraphicsPath path = DuiPaint.RoundPath(new RectangleF(0, 0, Width - 1, Height - 1), Radius))
-                {
-                    if (fill.A > 0)
-                    {
-                        using (Brush b = IsPureColor || Height < 2 ? (Brush)new SolidBrush(fill)
-                            : new LinearGradientBrush(r, ControlPaint.Light(fill, 0.3f), fill, LinearGradientMode.Vertical))
-                        {
-                            g.FillPath(b, path);
-                        }
-                    }
-                    if (ButtonBorderWidth > 0 && ButtonBorderColor.A > 0)
-                    {
-                        using (Pen pen = new Pen(ButtonBorderColor, ButtonBorderWidth))
-                        {
-                            g.DrawPath(pen, path);
-                        }
-                    }
-                }
-                g.SmoothingMode = old;
-            }
-            if (Image != null)
-            {
-                Size size = ImageSize.IsEmpty ? Image.Size : ImageSize;
-                g.DrawImage(Image, DuiPaint.Align(size, r, ImageAlign, ImageOffset));
+                DuiPaint.Face(g, r, path, state, AdaptImage, false, fill, IsPureColor, ButtonBorderColor, ButtonBorderWidth, Image, ImageSize, ImageAlign, ImageOffset);
             }
             Rectangle text = new Rectangle(TextInnerPadding.Left, TextInnerPadding.Top, Width - TextInnerPadding.Horizontal, Height - TextInnerPadding.Vertical);
             DuiPaint.Text(g, Text, Font, Enabled ? ForeColor : SystemColors.GrayText, text, TextAlign, false, TextRenderMode);

@@ -216,6 +216,52 @@ namespace DSkin.DirectUI
             g.InterpolationMode = old;
         }
 
+        /// <summary>A button's face: its state image, or its fill (flat or glossy) and border along the path; then its icon.</summary>
+        public static void Face(Graphics g, Rectangle r, GraphicsPath path, Image state, bool adaptImage, bool sudoku, Color fill, bool pureColor,
+            Color border, int borderWidth, Image icon, Size iconSize, ContentAlignment iconAlign, Point iconOffset)
+        {
+            if (state != null)
+            {
+                if (sudoku)
+                {
+                    Sudoku(g, state, r, new Padding(Math.Min(state.Width, state.Height) / 3));
+                }
+                else if (adaptImage)
+                {
+                    g.DrawImage(state, r);
+                }
+                else
+                {
+                    g.DrawImage(state, Align(state.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
+                }
+            }
+            else
+            {
+                SmoothingMode old = g.SmoothingMode;
+                g.SmoothingMode = SmoothingMode.AntiAlias;
+                if (fill.A > 0)
+                {
+                    using (Brush b = pureColor || r.Height < 2 ? (Brush)new SolidBrush(fill)
+                        : new LinearGradientBrush(r, ControlPaint.Light(fill, 0.3f), fill, LinearGradientMode.Vertical))
+                    {
+                        g.FillPath(b, path);
+                    }
+                }
+                if (borderWidth > 0 && border.A > 0)
+                {
+                    using (Pen pen = new Pen(border, borderWidth))
+                    {
+                        g.DrawPath(pen, path);
+                    }
+                }
+                g.SmoothingMode = old;
+            }
+            if (icon != null)
+            {
+                g.DrawImage(icon, Align(iconSize.IsEmpty ? icon.Size : iconSize, r, iconAlign, iconOffset));
+            }
+        }
+
         /// <summary>Image placed inside a rectangle by an alignment and an offset.</summary>
         public static Rectangle Align(Size item, Rectangle r, ContentAlignment align, Point offset)
         {
