@@ -261,7 +261,9 @@ namespace BelvoTia.IControl
         private void InitDisksList()
         {
             this.Drivers = DriveInfo.GetDrives();
-            this.dSkinBaseControl1.Controls.Clear();
+            // The tiles are added to DUIControls, so that is what is cleared: each visit to
+            // 我的电脑 replaces the tiles instead of stacking a new set on the old ones.
+            this.dSkinBaseControl1.DUIControls.Clear();
             //记录Drivers数组的size
             int size = 0;
             foreach (DriveInfo d in this.Drivers)
@@ -272,9 +274,10 @@ namespace BelvoTia.IControl
                 {
                     string DriverName = d.DriveType == DriveType.Fixed ? "本地磁盘" : d.DriveType == DriveType.Removable ? "可移动磁盘" : d.DriveType == DriveType.CDRom ? "DVD RW驱动器" : "";
                     DriversItemTemplate dItem = new DriversItemTemplate();
-                    // For example, d.Name "C:\" becomes "C:". Drive types other than fixed,
+                    // For example, d.Name "C:\" becomes "C:"; a mount point such as the root "/",
+                    // which has no trailing backslash, is shown whole. Drive types other than fixed,
                     // removable or CD-ROM get an empty caption prefix.
-                    dItem.DriverName = string.Format("{0} ({1})", DriverName, d.Name.Remove(2));
+                    dItem.DriverName = string.Format("{0} ({1})", DriverName, d.Name.TrimEnd('\\'));
                     dItem.Tag = d.Name;
                     dItem.DriverMaxContent = 100;
                     // The used share is in whole percent. For example, 25 GB free of 100 GB gives

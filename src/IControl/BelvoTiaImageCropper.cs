@@ -301,6 +301,11 @@ namespace BelvoTia.IControl
             bool offset = false;
             switch (_sizeGrip)
             {
+                case SizeGrip.None:
+                    // A drag that starts on no grip and outside the selection draws a new one from
+                    // the press point, which stays the anchor for the whole drag.
+                    SelectImageRect = GetSelectImageRect(point);
+                    return;
                 case SizeGrip.All:
                     // A move shifts by the delta since the previous event, because _mouseDownPoint
                     // is advanced to the current point below.

@@ -1,0 +1,11 @@
+using DSkin.Forms;
+
+namespace BelvoTia.IBase
+{
+    /// <summary>
+    /// 对话框窗体基类
+    /// </summary>
+    public class FrmBase : DSkinForm
+    {
+    }
+}
