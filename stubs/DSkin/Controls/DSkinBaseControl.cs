@@ -89,6 +89,13 @@ namespace DSkin.Controls
             }
         }
 
+        /// <summary>The Dui surface shows what this control paints, so it is repainted with it.</summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            InnerDuiControl.Invalidate();
+        }
+
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             if (BackColor.A < 255)

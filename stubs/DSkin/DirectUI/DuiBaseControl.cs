@@ -425,6 +425,16 @@ namespace DSkin.DirectUI
             }
         }
 
+        /// <summary>Elements stand over what their parent paints, so they are repainted with it.</summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            foreach (Control c in Controls)
+            {
+                c.Invalidate();
+            }
+        }
+
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             if (BackColor.A < 255)
@@ -463,7 +473,11 @@ namespace DSkin.DirectUI
         public DuiBaseControl Control { get; private set; }
     }
 
-    /// <summary>Lays out elements: docked ones with their Margin as the gap, the others where they stand.</summary>
+    /// <summary>
+    /// Lays out elements in the order they were added: docked ones with their Margin as the gap (a
+    /// Fill element takes the space left so far and leaves it to those after it), the others where
+    /// they stand.
+    /// </summary>
     internal class DuiLayout : LayoutEngine
     {
         public static readonly DuiLayout Instance = new DuiLayout();
@@ -474,7 +488,7 @@ namespace DSkin.DirectUI
             Rectangle space = parent.DisplayRectangle;
             space = new Rectangle(space.X + parent.Padding.Left, space.Y + parent.Padding.Top,
                 space.Width - parent.Padding.Horizontal, space.Height - parent.Padding.Vertical);
-            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            for (int i = 0; i < parent.Controls.Count; i++)
             {
                 Control c = parent.Controls[i];
                 if (!c.Visible || c.Dock == DockStyle.None)
