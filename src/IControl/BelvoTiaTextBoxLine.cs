@@ -92,9 +92,9 @@ namespace BelvoTia.IControl
                     else
                     {
                         // An empty line has no element to read a position from, so the running
-                        // height is used instead.
+                        // height is used instead; it is numbered by its own index like the others.
                         float lineY = totalHeight;
-                        string text1 = (lines + 1).ToString();
+                        string text1 = (i + 1).ToString();
                         lineNumberTxtSize = g.MeasureString(text1, duiTextBox1.Font);
                         g.DrawString(text1, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
                     }

@@ -460,8 +460,8 @@ namespace BelvoTia.IControl.ChatBox
                         TxtMsg.Items.Add(new DuiChar(item.MsgValue.ToString()[i]));
                     }
                     // When a segment contains a newline (not at its start), the text before the
-                    // last newline is measured and compared. The rest from that newline onward is
-                    // then added to the running width.
+                    // last newline is measured and compared. The rest from that newline onward
+                    // then starts the running width of the new line.
                     int intStartIndex = item.MsgValue.ToString().LastIndexOf("\n");
                     if (intStartIndex > 0)
                     {
@@ -470,7 +470,7 @@ namespace BelvoTia.IControl.ChatBox
                         {
                             with = lastwith;
                         }
-                        lastwith =  lastwith + GetoneWordWith(item.MsgValue.ToString().Substring(intStartIndex));
+                        lastwith = GetoneWordWith(item.MsgValue.ToString().Substring(intStartIndex));
                     }
                     else
                     {

@@ -60,7 +60,7 @@ namespace DSkin.Controls
         /// <summary>Calls the step on the UI thread once a frame until it returns false.</summary>
         public void DoEffect(Func<bool> step)
         {
-            EffectTimer.Run(step);
+            EffectTimer.Run(this, step);
         }
 
         /// <summary>Paints over the background and the control's own content; overrides add their drawing here.</summary>
@@ -77,6 +77,12 @@ namespace DSkin.Controls
         {
             InnerDuiControl.Bounds = ClientRectangle;
             base.OnSizeChanged(e);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            InnerDuiControl.Bounds = ClientRectangle;
+            base.OnLayout(levent);
         }
 
         protected override void OnControlAdded(ControlEventArgs e)

@@ -249,18 +249,47 @@ namespace DSkin.Controls
         public Color TextColorDisabled { get; set; }
     }
 
-    /// <summary>A user control whose Dui elements are its own children, with a rounded background and outline.</summary>
+    /// <summary>A user control that hosts Dui elements, with a rounded background and outline.</summary>
     public class DSkinUserControl : UserControl
     {
+        private DuiBaseControl surface;
+
         public DSkinUserControl()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
             DuiBackgroundRender = new DuiBackgroundRender(this);
         }
 
+        /// <summary>Dui elements, on a surface that covers the control below its ordinary child controls and lays them out in the order they were added.</summary>
         public ControlCollection DUIControls
         {
-            get { return Controls; }
+            get
+            {
+                if (surface == null)
+                {
+                    surface = new DuiBaseControl { Bounds = ClientRectangle };
+                    Controls.Add(surface);
+                }
+                return surface.Controls;
+            }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (surface != null)
+            {
+                surface.SendToBack();
+            }
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (surface != null)
+            {
+                surface.Bounds = ClientRectangle;
+            }
+            base.OnLayout(e);
         }
 
         public DuiBackgroundRender DuiBackgroundRender { get; private set; }

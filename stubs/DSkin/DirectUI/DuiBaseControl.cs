@@ -31,6 +31,12 @@ namespace DSkin.DirectUI
             MouseEventBubble = true;
         }
 
+        /// <summary>Elements stand edge to edge unless a Margin is given.</summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
         public new event EventHandler<MouseEventArgs> MouseEnter;
         public new event EventHandler<DuiMouseEventArgs> MouseClick;
         public new event EventHandler<DuiMouseEventArgs> MouseDoubleClick;
@@ -132,7 +138,7 @@ namespace DSkin.DirectUI
         /// <summary>Calls the step on the UI thread once a frame until it returns false.</summary>
         public void DoEffect(Func<bool> step)
         {
-            EffectTimer.Run(step);
+            EffectTimer.Run(this, step);
         }
 
         /// <summary>Runs the action on the UI thread and repaints.</summary>
@@ -523,16 +529,16 @@ namespace DSkin.DirectUI
         }
     }
 
-    /// <summary>Frame loop on a WinForms timer: calls the step until it returns false.</summary>
+    /// <summary>Frame loop on a WinForms timer: calls the step until it returns false or its control is disposed.</summary>
     internal static class EffectTimer
     {
-        public static void Run(Func<bool> step)
+        public static void Run(Control owner, Func<bool> step)
         {
             Timer timer = new Timer();
             timer.Interval = 15;
             timer.Tick += (s, e) =>
             {
-                if (!step())
+                if (owner.IsDisposed || !step())
                 {
                     timer.Stop();
                     timer.Dispose();
@@ -550,7 +556,7 @@ namespace DSkin.DirectUI
             System.Reflection.PropertyInfo property = control.GetType().GetProperty(propertyName, typeof(int));
             System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
             property.SetValue(control, from, null);
-            EffectTimer.Run(() =>
+            EffectTimer.Run(control, () =>
             {
                 double t = milliseconds <= 0 ? 1 : Math.Min(1, clock.ElapsedMilliseconds / (double)milliseconds);
                 property.SetValue(control, t >= 1 ? to : from + (int)Math.Round((to - from) * t), null);

@@ -5,17 +5,12 @@ using System.Windows.Forms;
 
 namespace DSkin.DirectUI
 {
-    /// <summary>A text element; with AutoSize it takes the size of its text at once.</summary>
+    /// <summary>A text element; with AutoSize set it takes the size of its text at once.</summary>
     public class DuiLabel : DuiBaseControl
     {
         private ContentAlignment textAlign = ContentAlignment.TopLeft;
         private Padding textInnerPadding;
         private bool autoEllipsis;
-
-        public DuiLabel()
-        {
-            AutoSize = true;
-        }
 
         public ContentAlignment TextAlign { get { return textAlign; } set { textAlign = value; Invalidate(); } }
         public TextRenderingHint TextRenderMode { get; set; }

@@ -24,7 +24,7 @@ namespace DSkin.Forms
 
         public DSkinForm()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             FormBorderStyle = FormBorderStyle.None;
             CloseBox = new DSkinFormSystemButton();
             MaxBox = new DSkinFormSystemButton();
@@ -88,7 +88,7 @@ namespace DSkin.Forms
         /// <summary>Calls the step on the UI thread once a frame until it returns false.</summary>
         public void DoEffect(Func<bool> step)
         {
-            EffectTimer.Run(step);
+            EffectTimer.Run(this, step);
         }
 
         /// <summary>The system buttons shown now, from the right edge leftwards.</summary>
