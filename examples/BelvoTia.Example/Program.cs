@@ -26,6 +26,7 @@ namespace BelvoTia.Example
             Size = new Size(1100, 760);
             TabControl pages = new TabControl { Dock = DockStyle.Fill };
             pages.TabPages.Add(BasicsPage());
+            pages.TabPages.Add(ListsPage.Create(Say));
             pages.TabPages.Add(DatesPage.Create(Say));
             pages.TabPages.Add(PicturesPage.Create(Say));
             pages.TabPages.Add(ChatPage.Create(Say));

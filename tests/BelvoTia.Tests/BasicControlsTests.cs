@@ -108,7 +108,7 @@ namespace BelvoTia.Tests
             {
                 int changes = 0;
                 bar.OnValueChanged += (s, e) => changes++;
-                DuiBaseControl knob = (DuiBaseControl)bar.DUIControls[1];
+                DuiBaseControl knob = (DuiBaseControl)typeof(BelvoTiaTrackBar).GetField("_track", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bar);
                 int travel = bar.Width - knob.Width;
 
                 Ui.Call(bar, "OnMouseClick", Ui.Mouse(bar.Width / 2, bar.Height / 2));

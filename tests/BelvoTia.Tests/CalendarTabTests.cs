@@ -223,7 +223,7 @@ namespace BelvoTia.Tests
 
         private static List<DateTimeDayItemTemplate> Days(BelvoTiaCalendar calendar)
         {
-            return Field<BelvoTiaBaseControl>(calendar, "MonthBaseControl").DUIControls.OfType<DateTimeDayItemTemplate>().ToList();
+            return Field<BelvoTiaBaseControl>(calendar, "MonthBaseControl").DUIControls.OfType<DateTimeDayItemTemplate>().OrderBy(d => d.Top).ThenBy(d => d.Left).ToList();
         }
 
         // J12: the month grid with weekdays, lunar days and today; picking a month, clicking a day, and 今日.

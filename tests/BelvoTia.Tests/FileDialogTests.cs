@@ -97,8 +97,7 @@ namespace BelvoTia.Tests
                 Assert.Equal(ready.Length, overview.DUIControls.Count);
             }
             DriveInfo first = ready[0];
-            DriversItemTemplate tile = (DriversItemTemplate)overview.DUIControls[0];
-            Assert.Equal(first.Name, tile.Tag);
+            DriversItemTemplate tile = overview.DUIControls.OfType<DriversItemTemplate>().Single(t => first.Name.Equals(t.Tag));
             Assert.EndsWith("(" + first.Name.TrimEnd('\\') + ")", tile.DriverName);
             // Other programs write to the drive meanwhile: the used share may have moved by a point.
             Assert.InRange(tile.DriverUsedContent - (100 - (int)((double)first.TotalFreeSpace / first.TotalSize * 100)), -1, 1);

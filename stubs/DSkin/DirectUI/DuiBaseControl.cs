@@ -130,6 +130,12 @@ namespace DSkin.DirectUI
             }
         }
 
+        /// <summary>True where the children are held newest first, so the layout reads them backwards.</summary>
+        internal virtual bool NewestFirst
+        {
+            get { return false; }
+        }
+
         public override LayoutEngine LayoutEngine
         {
             get { return DuiLayout.Instance; }
@@ -443,9 +449,10 @@ namespace DSkin.DirectUI
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            if (BackColor.A < 255)
+            if (BackColor.A < 255 && Parent != null)
             {
                 DuiPaint.ParentThrough(this, e, InvokePaintBackground, InvokePaint);
+                DuiPaint.SiblingsBelow(this, e, InvokePaintBackground, InvokePaint);
             }
             DuiPaint.Background(e.Graphics, Size, BackColor, BackgroundImage, BackgroundImageLayout, sudokuDrawBackImage, sudokuPartitionWidth, BackgroundRender.Radius);
         }
@@ -494,9 +501,11 @@ namespace DSkin.DirectUI
             Rectangle space = parent.DisplayRectangle;
             space = new Rectangle(space.X + parent.Padding.Left, space.Y + parent.Padding.Top,
                 space.Width - parent.Padding.Horizontal, space.Height - parent.Padding.Vertical);
-            for (int i = 0; i < parent.Controls.Count; i++)
+            int count = parent.Controls.Count;
+            bool newestFirst = parent is DuiBaseControl && ((DuiBaseControl)parent).NewestFirst;
+            for (int i = 0; i < count; i++)
             {
-                Control c = parent.Controls[i];
+                Control c = parent.Controls[newestFirst ? count - 1 - i : i];
                 if (!c.Visible || c.Dock == DockStyle.None)
                 {
                     continue;

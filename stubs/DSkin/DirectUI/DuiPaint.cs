@@ -346,6 +346,28 @@ namespace DSkin.DirectUI
             e.Graphics.Restore(state);
         }
 
+        /// <summary>Paints the siblings that stand below a transparent element and overlap it, lowest first.</summary>
+        public static void SiblingsBelow(Control c, PaintEventArgs e, Action<Control, PaintEventArgs> background, Action<Control, PaintEventArgs> paint)
+        {
+            Control.ControlCollection siblings = c.Parent.Controls;
+            for (int i = siblings.Count - 1; i > siblings.IndexOf(c); i--)
+            {
+                Control s = siblings[i];
+                if (!s.Visible || !s.Bounds.IntersectsWith(c.Bounds))
+                {
+                    continue;
+                }
+                GraphicsState state = e.Graphics.Save();
+                e.Graphics.TranslateTransform(s.Left - c.Left, s.Top - c.Top);
+                Rectangle clip = e.ClipRectangle;
+                clip.Offset(c.Left - s.Left, c.Top - s.Top);
+                PaintEventArgs pe = new PaintEventArgs(e.Graphics, clip);
+                background(s, pe);
+                paint(s, pe);
+                e.Graphics.Restore(state);
+            }
+        }
+
         private sealed class ImageAttributesHolder : IDisposable
         {
             public readonly System.Drawing.Imaging.ImageAttributes Attributes = new System.Drawing.Imaging.ImageAttributes();

@@ -68,10 +68,10 @@ namespace DSkin.DirectUI
             Invalidate();
         }
 
-        /// <summary>The image shown now: the current frame while frames are set, else Image.</summary>
+        /// <summary>The image shown now: the current frame where there is one, else Image.</summary>
         internal Image Shown
         {
-            get { return images != null && images.Length > 0 ? images[frame % images.Length] : image; }
+            get { return (images != null && images.Length > 0 ? images[frame % images.Length] : null) ?? image; }
         }
 
         protected override void PaintContent(PaintEventArgs e)
