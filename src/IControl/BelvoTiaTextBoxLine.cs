@@ -86,7 +86,8 @@ namespace BelvoTia.IControl
                             // Numbers are right-aligned against the gutter's right edge by
                             // subtracting their measured width.
                             g.DrawString(text1, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
-                            totalHeight += line.Height + line[0].Location.Y;
+                            // The next line starts where this one ends: its top plus its height.
+                            totalHeight = line.Height + line[0].Location.Y;
                         }
                     }
                     else

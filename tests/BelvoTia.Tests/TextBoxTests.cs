@@ -165,10 +165,11 @@ namespace BelvoTia.Tests
             {
                 DuiTextBox box = editor.InnertTextBox;
                 var gutter = Field<DuiBaseControl>(editor, "duiBaseControl1");
-                Type(box, "a\n");
-                Assert.Equal(2, box.Lines.Count);
-                Assert.Empty(box.Lines[1]);
-                using (Bitmap expected = Numbers(gutter, box.Font, 0, 0, box.Lines[0].Height))
+                Type(box, "a\nb\n");
+                Assert.Equal(3, box.Lines.Count);
+                Assert.Empty(box.Lines[2]);
+                int second = box.Lines[1][0].Location.Y;
+                using (Bitmap expected = Numbers(gutter, box.Font, 0, 0, second, second + box.Lines[1].Height))
                 using (Bitmap shot = Ui.Snap(gutter))
                 {
                     SameImage(expected, shot);
