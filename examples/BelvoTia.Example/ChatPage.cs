@@ -20,7 +20,7 @@ namespace BelvoTia.Example
             BelvoTiaChatSendBox send = new BelvoTiaChatSendBox { Location = new Point(10, 320), Size = new Size(660, 90), BackColor = Color.White };
             Button sendButton = new Button { Text = "发送", Location = new Point(680, 320), Size = new Size(90, 30) };
             BelvoTiaChatInfoManage bar = new BelvoTiaChatInfoManage { Location = new Point(10, 420) };
-            DSkinListBox contacts = new DSkinListBox { Location = new Point(440, 420), Size = new Size(330, 125) };
+            DSkinListBox contacts = new DSkinListBox { Location = new Point(500, 420), Size = new Size(330, 125) };
             UserInfo me = new UserInfo { NickName = "我" }, you = new UserInfo { NickName = "小张" };
 
             rows.ItemPlayVoice += (s, e) => say("语音消息 " + e.Index);

@@ -19,11 +19,11 @@ namespace BelvoTia.Example
             BelvoTiaCalendar calendar = new BelvoTiaCalendar { Location = new Point(10, 10) };
             Button read = new Button { Text = "读取日期", Location = new Point(10, calendar.Bottom + 10), Size = new Size(100, 28) };
             read.Click += (s, e) => say("日历: " + calendar.DateTime.ToString("yyyy-MM-dd HH:mm:ss"));
-            BelvoTiaDateTimePicker picker = new BelvoTiaDateTimePicker { Location = new Point(420, 10), Size = new Size(200, 30), Format = DateTimePickerFormat.Long };
+            BelvoTiaDateTimePicker picker = new BelvoTiaDateTimePicker { Location = new Point(470, 10), Size = new Size(200, 30), Format = DateTimePickerFormat.Long };
             picker.ValueChanged += (s, e) => say("日期选择: " + picker.Text);
 
-            DSkinTabControl tabs = new DSkinTabControl { Location = new Point(420, 100), Size = new Size(360, 160) };
-            BelvoTiaDynamicTabBar bar = new BelvoTiaDynamicTabBar { Location = new Point(420, 60), Size = new Size(360, 36), PaintStyle = ControlPaintStyle.Style2, IsFullItem = true };
+            DSkinTabControl tabs = new DSkinTabControl { Location = new Point(470, 100), Size = new Size(360, 160) };
+            BelvoTiaDynamicTabBar bar = new BelvoTiaDynamicTabBar { Location = new Point(470, 60), Size = new Size(360, 36), PaintStyle = ControlPaintStyle.Style2, IsFullItem = true };
             foreach (string name in new[] { "消息", "联系人", "收藏" })
             {
                 bar.AddItem(name);
@@ -34,7 +34,7 @@ namespace BelvoTia.Example
             bar.BandTabControl = tabs;
             bar.ItemClick += (s, e) => say("标签: " + e.Index);
 
-            Button open = new Button { Text = "打开文件…", Location = new Point(420, 280), Size = new Size(120, 30) };
+            Button open = new Button { Text = "打开文件…", Location = new Point(470, 280), Size = new Size(120, 30) };
             open.Click += (s, e) =>
             {
                 using (BelvoTiaFrmFileDialog dialog = new BelvoTiaFrmFileDialog())
@@ -81,6 +81,7 @@ namespace BelvoTia.Example
             BelvoTiaPictureBox slides = new BelvoTiaPictureBox { Location = new Point(10, 200), Size = new Size(200, 150), EffectType = BelvoTiaPictureBox.AnimationTypesEx.FadeinFadeoutEffect };
             slides.EffectImages.Add(Fill(200, 150, Color.CornflowerBlue));
             slides.EffectImages.Add(Fill(200, 150, Color.Coral));
+            slides.Image = slides.EffectImages[1];
             Button next = new Button { Text = "下一张", Location = new Point(10, 355), Size = new Size(100, 28) };
             next.Click += (s, e) => slides.StartEffect();
 
