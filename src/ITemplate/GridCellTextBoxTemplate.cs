@@ -1,5 +1,6 @@
 using System;
 using DSkin.Controls;
+using DSkin.DirectUI;
 using BelvoTia.IControl;
 using System.ComponentModel;
 

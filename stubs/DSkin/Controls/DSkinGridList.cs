@@ -423,18 +423,6 @@ namespace DSkin.Controls
                 }
             }
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                foreach (DSkinGridListColumn column in Columns)
-                {
-                    column.Item.Dispose();
-                }
-            }
-            base.Dispose(disposing);
-        }
     }
 
     public class DSkinGridListColumn

@@ -12,7 +12,7 @@ namespace DSkin.DirectUI
         private Padding textInnerPadding;
         private bool autoEllipsis;
 
-        public ContentAlignment TextAlign { get { return textAlign; } set { textAlign = value; Invalidate(); } }
+        public ContentAlignment TextAlign { get { return textAlign; } set { if (textAlign != value) { textAlign = value; Invalidate(); } } }
         public TextRenderingHint TextRenderMode { get; set; }
         public Padding TextInnerPadding { get { return textInnerPadding; } set { textInnerPadding = value; FitText(); Invalidate(); } }
         public bool AutoEllipsis { get { return autoEllipsis; } set { autoEllipsis = value; Invalidate(); } }

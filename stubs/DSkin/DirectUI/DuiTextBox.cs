@@ -148,7 +148,7 @@ namespace DSkin.DirectUI
         public HorizontalAlignment TextAlign
         {
             get { return textAlign; }
-            set { textAlign = value; LayoutContent(); }
+            set { if (textAlign != value) { textAlign = value; LayoutContent(); } }
         }
 
         public TextRenderingHint TextRenderMode { get; set; }
