@@ -27,6 +27,7 @@ namespace BelvoTia.Example
             TabControl pages = new TabControl { Dock = DockStyle.Fill };
             pages.TabPages.Add(BasicsPage());
             pages.TabPages.Add(ListsPage.Create(Say));
+            pages.TabPages.Add(GridPage.Create(Say));
             pages.TabPages.Add(DatesPage.Create(Say));
             pages.TabPages.Add(PicturesPage.Create(Say));
             pages.TabPages.Add(ChatPage.Create(Say));

@@ -70,6 +70,7 @@ namespace BelvoTia.Tests
                 Assert.IsType<GridCellCheckBoxTemplate>(grid.Rows[1].Cells[1].CellControl);
                 Assert.Equal("21", Assert.IsType<DuiLabel>(grid.Rows[1].Cells[2].CellControl).Text);
                 Assert.Equal(new Rectangle(120, 0, 60, 30), grid.Rows[1].Cells[1].CellControl.Bounds);
+                Assert.Equal(grid.ColumnHeight, grid.InnerListBox.Top);
 
                 grid.IsShowSelectedCellBack = true;
                 var clicks = new List<string>();

@@ -59,9 +59,9 @@ namespace DSkin.Controls
             HScrollBar.Visible = false;
             HScrollBar.ValueChanged += delegate { LayoutColumns(); };
             header = new DuiBaseControl { Dock = DockStyle.Top, Height = HeaderHeight };
-            DUIControls.Add(InnerListBox);
-            DUIControls.Add(HScrollBar);
             DUIControls.Add(header);
+            DUIControls.Add(HScrollBar);
+            DUIControls.Add(InnerListBox);
             columns.ItemAdded += delegate(object s, CollectionEventArgs<DSkinDataWindowColumn> e)
             {
                 e.Item.owner = this;

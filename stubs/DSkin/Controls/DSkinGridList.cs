@@ -59,10 +59,10 @@ namespace DSkin.Controls
             LastPageButton = PageButton("末页");
             header = new DuiBaseControl { Dock = DockStyle.Top, Height = columnHeight };
             header.PrePaint += delegate(object s, PaintEventArgs e) { DrawGridLines(header, e, false); };
-            DUIControls.Add(InnerListBox);
-            DUIControls.Add(HScrollBar);
-            DUIControls.Add(pageBar);
             DUIControls.Add(header);
+            DUIControls.Add(pageBar);
+            DUIControls.Add(HScrollBar);
+            DUIControls.Add(InnerListBox);
             rows.ItemAdded += RowAdded;
             rows.ItemRemoved += RowRemoved;
         }
