@@ -101,6 +101,12 @@ namespace DSkin.Controls
             base.OnTextChanged(e);
         }
 
+        /// <summary>Whether the face draws Text.</summary>
+        protected virtual bool DrawsText
+        {
+            get { return true; }
+        }
+
         protected override void PaintContent(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
@@ -114,7 +120,10 @@ namespace DSkin.Controls
             }
             Rectangle text = new Rectangle(TextInnerPadding.Left + TextPadding, TextInnerPadding.Top,
                 Width - TextInnerPadding.Horizontal - 2 * TextPadding, Height - TextInnerPadding.Vertical);
-            DuiPaint.Text(g, Text, Font, Enabled ? ForeColor : SystemColors.GrayText, text, TextAlign, AutoEllipsis, TextRenderMode);
+            if (DrawsText)
+            {
+                DuiPaint.Text(g, Text, Font, Enabled ? ForeColor : SystemColors.GrayText, text, TextAlign, AutoEllipsis, TextRenderMode);
+            }
         }
     }
 

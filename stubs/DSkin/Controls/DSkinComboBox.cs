@@ -27,7 +27,6 @@ namespace DSkin.Controls
         private bool canEdit = true;
         private bool showArrow = true;
         private bool syncing;
-        private bool hideText;
         private DuiBaseControl hovered;
 
         public DSkinComboBox()
@@ -148,13 +147,6 @@ namespace DSkin.Controls
 
         public string ValueMember { get; set; }
 
-        /// <summary>While the face is painted without its text, Text reads as empty.</summary>
-        public override string Text
-        {
-            get { return hideText ? string.Empty : base.Text; }
-            set { base.Text = value; }
-        }
-
         protected override void OnTextChanged(EventArgs e)
         {
             if (!syncing && textBox.Text != base.Text)
@@ -189,11 +181,15 @@ namespace DSkin.Controls
             PlaceTextBox();
         }
 
+        /// <summary>The face shows the text itself only when it is not an edit box and IsDrawText is set.</summary>
+        protected override bool DrawsText
+        {
+            get { return !canEdit && IsDrawText; }
+        }
+
         protected override void PaintContent(PaintEventArgs e)
         {
-            hideText = canEdit || !IsDrawText;
             base.PaintContent(e);
-            hideText = false;
             if (!showArrow)
             {
                 return;

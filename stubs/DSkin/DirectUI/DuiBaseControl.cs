@@ -20,6 +20,7 @@ namespace DSkin.DirectUI
         private string toolTip;
         private SizeF inheritanceSize;
         private Control sizeSource;
+        private bool hidden;
 
         public DuiBaseControl()
         {
@@ -128,6 +129,19 @@ namespace DSkin.DirectUI
                 }
                 return p;
             }
+        }
+
+        /// <summary>The control's own Visible setting, also while the window it is in is not shown yet.</summary>
+        internal static bool OwnVisible(Control c)
+        {
+            DuiBaseControl d = c as DuiBaseControl;
+            return d != null ? !d.hidden : c.Visible;
+        }
+
+        protected override void SetVisibleCore(bool value)
+        {
+            hidden = !value;
+            base.SetVisibleCore(value);
         }
 
         /// <summary>True where the children are held newest first, so the layout reads them backwards.</summary>
@@ -506,7 +520,7 @@ namespace DSkin.DirectUI
             for (int i = 0; i < count; i++)
             {
                 Control c = parent.Controls[newestFirst ? count - 1 - i : i];
-                if (!c.Visible || c.Dock == DockStyle.None)
+                if (!DuiBaseControl.OwnVisible(c) || c.Dock == DockStyle.None)
                 {
                     continue;
                 }

@@ -2,7 +2,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 using DSkin.Common;
@@ -16,7 +15,6 @@ namespace DSkin.DirectUI
     /// </summary>
     public class DuiListBox : DuiBaseControl, ISupportInitialize
     {
-        private static readonly FieldInfo ownVisible = typeof(Control).GetField("is_visible", BindingFlags.NonPublic | BindingFlags.Instance);
         private readonly Collection<DuiBaseControl> items = new Collection<DuiBaseControl>();
         private readonly ListContainer container;
         private readonly DuiScrollBar scrollBar;
@@ -338,7 +336,7 @@ namespace DSkin.DirectUI
         /// <summary>The element's own Visible flag, also while the window it is in is not shown yet.</summary>
         private static bool IsShown(Control c)
         {
-            return ownVisible != null ? (bool)ownVisible.GetValue(c) : c.Visible;
+            return DuiBaseControl.OwnVisible(c);
         }
 
         /// <summary>The element that holds the items; the list places them itself.</summary>
