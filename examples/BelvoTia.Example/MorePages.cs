@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BelvoTia.IControl;
+using BelvoTia.IControl.CodeTextBox;
 using BelvoTia.IControl.DockControl;
 using BelvoTia.IControl.MacButton;
 using DSkin.Controls;
@@ -47,7 +48,7 @@ namespace BelvoTia.Example
         }
     }
 
-    /// <summary>The Mac-style dock menu, picture transitions, the image cropper and dock windows.</summary>
+    /// <summary>The Mac-style dock menu, picture transitions, the image cropper, dock windows and IME input.</summary>
     internal static class PicturesPage
     {
         public static TabPage Create(Action<string> say)
@@ -94,8 +95,49 @@ namespace BelvoTia.Example
             content.Controls.Add(new Label { Text = "拖动标题栏使窗口浮动或停靠", Dock = DockStyle.Fill, ForeColor = Color.White });
             Button floatButton = new Button { Text = "停靠窗口", Location = new Point(450, 425), Size = new Size(100, 28) };
             floatButton.Click += (s, e) => new FrmDockContentBase(host) { ContentDockPanel = content, Text = "停靠内容", Size = new Size(300, 200) }.Show();
-            page.Controls.AddRange(new Control[] { dock, slides, next, cropper, host, floatButton });
+            ImeBox ime = new ImeBox { Location = new Point(10, 430), Size = new Size(420, 40) };
+            page.Controls.AddRange(new Control[] { dock, slides, next, cropper, host, floatButton, ime });
             return page;
+        }
+
+        /// <summary>A custom-drawn input that takes typed and IME-committed text through ImeComponent.</summary>
+        private class ImeBox : UserControl
+        {
+            private readonly ImeComponent ime;
+            private string text = "输入法: ";
+
+            public ImeBox()
+            {
+                BackColor = Color.White;
+                BorderStyle = BorderStyle.FixedSingle;
+                ime = new ImeComponent(this);
+                ime.InputText += s =>
+                {
+                    text += s;
+                    Invalidate();
+                };
+            }
+
+            protected override void WndProc(ref Message m)
+            {
+                // Messages arrive while the base constructor creates the window, before ime is set.
+                if (ime != null)
+                {
+                    ime.ImmOperation(m);
+                }
+                base.WndProc(ref m);
+            }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                Focus();
+                base.OnMouseDown(e);
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.DrawString(text, Font, Brushes.Black, 4, 10);
+            }
         }
 
         private static Bitmap Fill(int w, int h, Color color)
