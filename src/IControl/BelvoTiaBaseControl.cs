@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using DSkin.Controls;
 
 namespace BelvoTia.IControl
@@ -9,25 +8,5 @@ namespace BelvoTia.IControl
     /// </summary>
     public class BelvoTiaBaseControl : DSkinBaseControl
     {
-        private IContainer components;
-
-        public BelvoTiaBaseControl()
-        {
-            InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
-        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Controls;
 
@@ -12,7 +10,6 @@ namespace BelvoTia.IControl
     /// </summary>
     public class BelvoTiaDateTimeChoser : DSkinUserControl
     {
-        private IContainer components;
         private MonthCalendar monthCalendar;
         private BelvoTiaButton btnClear;
         /// <summary>
@@ -76,18 +73,8 @@ namespace BelvoTia.IControl
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.monthCalendar = new System.Windows.Forms.MonthCalendar();
             this.btnClear = new BelvoTia.IControl.BelvoTiaButton();
             this.SuspendLayout();

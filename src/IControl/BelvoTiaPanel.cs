@@ -12,8 +12,6 @@ namespace BelvoTia.IControl
     /// </summary>
     public class BelvoTiaPanel : DSkinPanel
     {
-        private System.ComponentModel.IContainer components;
-
         #region 属性
         private bool _isShadow = false;
         /// <summary>
@@ -82,7 +80,6 @@ namespace BelvoTia.IControl
 
         public BelvoTiaPanel()
         {
-            InitializeComponent();
             this.SudokuDrawBackImage = true;
         }
 
@@ -91,7 +88,7 @@ namespace BelvoTia.IControl
         /// With the shadow, every side of the padding equals the shadow width; without it, the
         /// padding is kept and the background image is removed.
         /// </summary>
-        public void SetBackGroudImage()
+        private void SetBackGroudImage()
         {
             this.SudokuPartitionWidth = new Padding(_shadowWidth + 3);
             if (IsShadow)
@@ -99,20 +96,6 @@ namespace BelvoTia.IControl
                 this.Padding = new Padding(ShadowWidth);
             }
             this.BackgroundImage = IsShadow ? BelvoTia.IHelper.BitMapHelper.ShadowImage(ShadowWidth, 0, ShadowColor, BaseColor) : null;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.components = new System.ComponentModel.Container();
         }
     }
 }

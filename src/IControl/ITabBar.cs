@@ -20,7 +20,6 @@ namespace BelvoTia.IControl
         {
             Items = new Collection<ITabBarItem>();
             Items.ItemAdded += Items_ItemAdded;
-            Items.ItemRemoved += Items_ItemRemoved;
         }
 
         /// <summary>
@@ -68,18 +67,6 @@ namespace BelvoTia.IControl
             LayoutItems();
         }
 
-        private void Items_ItemRemoved(object sender, CollectionEventArgs<ITabBarItem> e)
-        {
-            e.Item.MouseClick -= Item_MouseClick;
-            e.Item.SizeChanged -= Item_SizeChanged;
-            DUIControls.Remove(e.Item);
-            if (SelectedItem == e.Item)
-            {
-                SelectedItem = null;
-            }
-            LayoutItems();
-        }
-
         private void Item_MouseClick(object sender, DuiMouseEventArgs e)
         {
             ITabBarItem item = (ITabBarItem)sender;
@@ -103,7 +90,7 @@ namespace BelvoTia.IControl
         /// </summary>
         private void LayoutItems()
         {
-            if (_layingOut || Items == null)
+            if (_layingOut)
             {
                 return;
             }

@@ -11,7 +11,6 @@ namespace BelvoTia.IFrmPart
     /// </summary>
     public class FrmTip : Form
     {
-        private System.ComponentModel.IContainer components;
         private bool _activeFocus = true;
 
         /// <summary>
@@ -52,18 +51,8 @@ namespace BelvoTia.IFrmPart
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.BackColor = Color.White;
             this.Font = new Font("微软雅黑", 9F);
             this.ForeColor = Color.FromArgb(64, 64, 64);

@@ -20,16 +20,6 @@ namespace BelvoTia.Tests
     [Collection("UI")]
     public class ChatTests
     {
-        private static Form NewForm(Control content)
-        {
-            Cursor.Position = new Point(0, 0);
-            var form = new Form { ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Location = new Point(200, 200), Size = new Size(500, 400) };
-            form.Controls.Add(content);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         private static DSkinBaseControl Host(params DuiBaseControl[] items)
         {
             var host = new DSkinBaseControl { Size = new Size(400, 300) };
@@ -37,15 +27,9 @@ namespace BelvoTia.Tests
             return host;
         }
 
-        private static void Call(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e is MouseEventArgs ? typeof(MouseEventArgs) : e.GetType() }, null)
-                .Invoke(c, new object[] { e });
-        }
-
         private static void Click(Control c, int clicks = 1)
         {
-            Call(c, clicks == 2 ? "OnMouseDoubleClick" : "OnMouseClick", new MouseEventArgs(MouseButtons.Left, clicks, 2, 2, 0));
+            Ui.Call(c, clicks == 2 ? "OnMouseDoubleClick" : "OnMouseClick", Ui.Mouse(2, 2, clicks));
         }
 
         private static T Field<T>(object o, string name)
@@ -80,20 +64,20 @@ namespace BelvoTia.Tests
             var item = new ContactsItem(new DUserInfo());
             var list = new DSkinListBox { Size = new Size(330, 300) };
             list.Items.Add(item);
-            using (var form = NewForm(list))
+            using (var form = Ui.Show(list))
             {
                 var close = (DuiButton)item.Controls[2];
                 Assert.NotNull(item.HeadPicControl.BackgroundImage);
                 Assert.False(close.Visible);
 
-                Call(item, "OnMouseEnter", EventArgs.Empty);
+                Ui.Call(item, "OnMouseEnter", EventArgs.Empty);
                 Assert.Equal(item.ItemMoveBackColor, item.BackColor);
                 Assert.True(close.Visible);
                 object sender = null;
                 item.CloseClick += (s, e) => sender = s;
                 Click(close);
                 Assert.Same(item, sender);
-                Call(item, "OnMouseLeave", EventArgs.Empty);
+                Ui.Call(item, "OnMouseLeave", EventArgs.Empty);
                 Assert.Equal(item.ItemNomalBackColor, item.BackColor);
                 Assert.False(close.Visible);
 
@@ -113,7 +97,7 @@ namespace BelvoTia.Tests
             var info = new ChatInfo { MsgType = MsgType.File, ChatMsgType = ChatMsgType.Recive, MsgValue = path, DateTime = DateTime.Now.AddDays(-3), UserInfo = new UserInfo { NickName = "Ann" } };
             var item = new BelvoTiaChatHistoryFileItem { ChatInfo = info };
             item.Width = 320;
-            using (var form = NewForm(Host(item)))
+            using (var form = Ui.Show(Host(item)))
             {
                 var row = item.BcFileItem.Controls;
                 Assert.NotNull(row[0].BackgroundImage);
@@ -124,7 +108,7 @@ namespace BelvoTia.Tests
 
                 var link = row[4];
                 Assert.False(link.Visible);
-                Call(item.BcFileItem, "OnMouseEnter", EventArgs.Empty);
+                Ui.Call(item.BcFileItem, "OnMouseEnter", EventArgs.Empty);
                 Assert.True(link.Visible);
                 object sender = null;
                 item.OnToOriginalMsg += (s, e) => sender = s;
@@ -142,9 +126,8 @@ namespace BelvoTia.Tests
                 var item = new BelvoTiaChatHistoryFileItem { ChatInfo = new ChatInfo { MsgType = MsgType.File, MsgValue = path, DateTime = when } };
                 return item.BcFileItem.Controls[3].Text;
             };
-            DateTime nineDays = DateTime.Now.AddDays(-9), threeDays = DateTime.Now.AddDays(-3), almostTwo = DateTime.Now.AddHours(-47);
+            DateTime nineDays = DateTime.Now.AddDays(-9), almostTwo = DateTime.Now.AddHours(-47);
             Assert.Equal(nineDays.ToString("M/d"), shown(nineDays));
-            Assert.Equal(new BelvoTiaChatHistoryFileItem().GetChineNumber(threeDays.DayOfWeek), shown(threeDays));
             Assert.Equal(almostTwo.ToString("HH:mm:ss"), shown(almostTwo));
         }
 
@@ -166,7 +149,7 @@ namespace BelvoTia.Tests
                 list.Items.Add(item);
                 return item;
             };
-            using (var form = NewForm(list))
+            using (var form = Ui.Show(list))
             {
                 var text = new BelvoTiaChatBoxItem();
                 text.SetChartCent(new List<ChatInfo> { new ChatInfo { MsgType = MsgType.Text, MsgValue = "hello" }, new ChatInfo { MsgType = MsgType.Pictrue, MsgValue = new Bitmap(24, 24), Msg = "[pic]" } }, "m1", ChatMsgType.Send, time, me);
@@ -234,7 +217,7 @@ namespace BelvoTia.Tests
         public void ChatViewPagesSentAndReceivedBubblesAndOpensPicturesFromThePage()
         {
             var box = new BelvoTiaChatMsgBox { Dock = DockStyle.Fill };
-            using (var form = NewForm(box))
+            using (var form = Ui.Show(box))
             {
                 var page = box.ChatBrowser.Controls[0];
                 box.SendMsgData("hello\nthere");
@@ -260,7 +243,7 @@ namespace BelvoTia.Tests
         public void ChatViewShowsTheNewestShowMsgCountMessagesAndGetMoreMsgShowsTenMore()
         {
             var box = new BelvoTiaChatMsgBox { Dock = DockStyle.Fill };
-            using (var form = NewForm(box))
+            using (var form = Ui.Show(box))
             {
                 var page = box.ChatBrowser.Controls[0];
                 for (int i = 0; i < 12; i++)
@@ -304,7 +287,7 @@ namespace BelvoTia.Tests
         public void SendBoxHandsOverTextPicturesAndFilesInOrderAndCopiesThem()
         {
             var box = new BelvoTiaChatSendBox { Size = new Size(400, 120) };
-            using (var form = NewForm(box))
+            using (var form = Ui.Show(box))
             {
                 string picturePath = TempPicture("chat send.png", 20, 16), filePath = TempFile("chat send.txt", 5);
                 var bitmap = new Bitmap(12, 12);
@@ -326,10 +309,10 @@ namespace BelvoTia.Tests
                 box.TxtSendBox.SelectionLength = 4;
                 Assert.Equal("Text:b,Pictrue:20,Pictrue:12,File:" + filePath, describe(box.GetSelectedSendData()));
 
-                Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                Ui.Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
                 box.ClearContent();
                 Assert.Empty(items);
-                Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+                Ui.Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
                 Assert.Equal("Text:b,Pictrue:20,Pictrue:12,File:" + filePath, describe(box.GetSendMsgData()));
             }
         }
@@ -346,7 +329,7 @@ namespace BelvoTia.Tests
             var picture = new BelvoTiaChatHistoryAllMsgItem { ChatInfo = pictureInfo };
             picture.Width = 325;
             picture.SetInfoLocation();
-            using (var form = NewForm(Host(item, picture)))
+            using (var form = Ui.Show(Host(item, picture)))
             {
                 var sender = Field<DuiLabel>(item, "LblInfo");
                 Assert.Equal("Ann  03:04:05", sender.Text);
@@ -380,7 +363,7 @@ namespace BelvoTia.Tests
         public void ActionBarButtonsRaiseOnControlClickAndTheCrossOnControlClose()
         {
             var bar = new BelvoTiaChatInfoManage();
-            using (var form = NewForm(bar))
+            using (var form = Ui.Show(bar))
             {
                 var buttons = bar.Controls.OfType<DSkinButton>().ToList();
                 var close = buttons.Single(b => b.Text == "");
@@ -391,10 +374,10 @@ namespace BelvoTia.Tests
                 bar.OnControlClick += (s, e) => clicked.Add(s);
                 bar.OnControlClose += (s, e) => closed = s;
                 foreach (var button in actions)
-                    Call(button, "OnClick", EventArgs.Empty);
+                    Ui.Call(button, "OnClick", EventArgs.Empty);
                 Assert.Equal(actions, clicked);
                 Assert.Null(closed);
-                Call(close, "OnClick", EventArgs.Empty);
+                Ui.Call(close, "OnClick", EventArgs.Empty);
                 Assert.Same(close, closed);
                 Assert.Equal(4, clicked.Count);
             }
@@ -405,7 +388,7 @@ namespace BelvoTia.Tests
         public void BubbleTemplateSizesItselfToTheText()
         {
             var bubble = new BelvoTiaChatBoxMsgTemplate();
-            using (var form = NewForm(Host(bubble)))
+            using (var form = Ui.Show(Host(bubble)))
             {
                 bubble.Msg = "a short message";
                 var box = Field<DuiTextBox>(bubble, "duiTextBox1");

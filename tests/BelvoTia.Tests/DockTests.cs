@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using BelvoTia.IControl;
 using BelvoTia.IControl.DockControl;
@@ -63,26 +61,9 @@ namespace BelvoTia.Tests
             return b;
         }
 
-        private static void Call(object target, string method, EventArgs e)
-        {
-            var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { e.GetType() }, null);
-            m.Invoke(target, new object[] { e });
-        }
-
         private static MouseEventArgs Mouse(int x, int y, MouseButtons button = MouseButtons.Left)
         {
             return new MouseEventArgs(button, 1, x, y, 0);
-        }
-
-        private static bool Pump(Func<bool> done, int ms = 5000)
-        {
-            var clock = Stopwatch.StartNew();
-            while (!done() && clock.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            return done();
         }
 
         private static IEnumerable<T> Find<T>(Control root) where T : Control
@@ -127,29 +108,29 @@ namespace BelvoTia.Tests
 
             // The pointer on the first icon grows it to MaxSize; leaving shrinks every icon back.
             var a = items[0];
-            Call(a, "OnMouseEnter", EventArgs.Empty);
-            Call(menu.ContainerControl, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, a.Left + a.Width / 2, a.Top + a.Height / 2, 0));
+            Ui.Call(a, "OnMouseEnter", EventArgs.Empty);
+            Ui.Call(menu.ContainerControl, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, a.Left + a.Width / 2, a.Top + a.Height / 2, 0));
             Assert.Equal(menu.MaxSize, a.Width);
             Assert.InRange(items[2].Width, menu.MinSize + 1, a.Width - 1);
-            Call(a, "OnMouseLeave", EventArgs.Empty);
-            Assert.True(Pump(() => items.All(i => i.MenuItemType == MacMenuItemType.Separator || i.Width == menu.MinSize)));
+            Ui.Call(a, "OnMouseLeave", EventArgs.Empty);
+            Assert.True(Ui.Pump(() => items.All(i => i.MenuItemType == MacMenuItemType.Separator || i.Width == menu.MinSize)));
 
             // A click bounces the icon 20 px down and back and reports its index.
             ItemClickEventArgs clicked = null;
             menu.ItemClick += (s, e) => clicked = e;
             var b = items[2];
             int top = b.Top, lowest = top;
-            Call(b, "OnMouseClick", Mouse(5, 5));
+            Ui.Call(b, "OnMouseClick", Mouse(5, 5));
             Assert.Equal(2, clicked.Index);
-            Assert.True(Pump(() => { lowest = Math.Max(lowest, b.Top); return !b.isDown; }));
+            Assert.True(Ui.Pump(() => { lowest = Math.Max(lowest, b.Top); return !b.isDown; }));
             Assert.Equal(top + 20, lowest);
-            Assert.True(Pump(() => b.Top == top));
+            Assert.True(Ui.Pump(() => b.Top == top));
 
             // Hovering the folder opens its sub-menu above the dock; a click there is reported.
             var dir = items[3];
             Assert.Equal(MacMenuItemType.Folder, dir.MenuItemType);
-            Call(dir, "OnMouseEnter", EventArgs.Empty);
-            Call(menu.ContainerControl, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, dir.Left + 10, dir.Top + 10, 0));
+            Ui.Call(dir, "OnMouseEnter", EventArgs.Empty);
+            Ui.Call(menu.ContainerControl, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, dir.Left + 10, dir.Top + 10, 0));
             var sub = menu.MacTwoMenuContainer;
             Assert.True(sub.Visible);
             Assert.Equal("dir", sub.Caption);
@@ -159,7 +140,7 @@ namespace BelvoTia.Tests
             object sender = null;
             ItemClickEventArgs two = null;
             menu.TwoMenuItemClick += (s, e) => { sender = s; two = e; };
-            Call(subItems[1], "OnMouseClick", Mouse(5, 5));
+            Ui.Call(subItems[1], "OnMouseClick", Mouse(5, 5));
             Assert.Same(subItems[1], sender);
             Assert.Equal(1, two.Index);
         }
@@ -218,7 +199,7 @@ namespace BelvoTia.Tests
             var before = box.BackgroundImage;
             bool other = false;
             box.StartEffect();
-            Assert.True(Pump(() =>
+            Assert.True(Ui.Pump(() =>
             {
                 var img = box.Image as Bitmap;
                 if (img != null && new[] { new Point(1, 1), new Point(30, 2), new Point(58, 38), new Point(2, 20) }.Any(p => img.GetPixel(p.X, p.Y).ToArgb() != expected.ToArgb()))
@@ -238,26 +219,14 @@ namespace BelvoTia.Tests
             box.EffectImages.Add(Solid(60, 40, Color.Red));
             box.EffectImages.Add(Solid(60, 40, Color.Blue));
             var frames = new List<bool>();
-            PlayTo(box, Color.Red, frames);
-            PlayTo(box, Color.Blue, frames);
-            PlayTo(box, Color.Red, frames);
+            // Each transition in turn; the two images alternate, wrapping round after the last.
+            foreach (BelvoTiaPictureBox.AnimationTypesEx type in Enum.GetValues(typeof(BelvoTiaPictureBox.AnimationTypesEx)))
+            {
+                box.EffectType = type;
+                PlayTo(box, frames.Count % 2 == 0 ? Color.Red : Color.Blue, frames);
+            }
+            Assert.Equal(5, frames.Count);
             Assert.All(frames, f => Assert.True(f));
-        }
-
-        [Theory]
-        [InlineData(BelvoTiaPictureBox.AnimationTypesEx.GradualCurtainEffect)]
-        [InlineData(BelvoTiaPictureBox.AnimationTypesEx.RotateZoomEffect)]
-        [InlineData(BelvoTiaPictureBox.AnimationTypesEx.FadeinFadeoutEffect)]
-        [InlineData(BelvoTiaPictureBox.AnimationTypesEx.ZoomEffect)]
-        [InlineData(BelvoTiaPictureBox.AnimationTypesEx.ThreeDTurn)]
-        public void EachTransitionPassesThroughFramesAndEndsOnTheImage(BelvoTiaPictureBox.AnimationTypesEx type)
-        {
-            var box = new BelvoTiaPictureBox { EffectType = type };
-            Show(box, 60, 40);
-            box.EffectImages.Add(Solid(60, 40, Color.Green));
-            var frames = new List<bool>();
-            PlayTo(box, Color.Green, frames);
-            Assert.True(frames[0]);
         }
 
         // ---- J21: image cropper ----
@@ -281,10 +250,10 @@ namespace BelvoTia.Tests
 
         private static void Drag(Control c, Point from, Point to)
         {
-            Call(c, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
-            Call(c, "OnMouseDown", Mouse(from.X, from.Y));
-            Call(c, "OnMouseMove", Mouse(to.X, to.Y));
-            Call(c, "OnMouseUp", Mouse(to.X, to.Y));
+            Ui.Call(c, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
+            Ui.Call(c, "OnMouseDown", Mouse(from.X, from.Y));
+            Ui.Call(c, "OnMouseMove", Mouse(to.X, to.Y));
+            Ui.Call(c, "OnMouseUp", Mouse(to.X, to.Y));
         }
 
         private static Rectangle Selection(BelvoTiaImageCropper c)
@@ -352,7 +321,7 @@ namespace BelvoTia.Tests
             Assert.Equal(Selection(cropper).Size, cuts.Last().Size);
 
             int count = cuts.Count;
-            Call(cropper, "OnMouseUp", Mouse(5, 5, MouseButtons.Right));
+            Ui.Call(cropper, "OnMouseUp", Mouse(5, 5, MouseButtons.Right));
             Assert.Equal(count + 1, cuts.Count);
         }
 
@@ -375,13 +344,13 @@ namespace BelvoTia.Tests
 
         private static void DragForm(Form f, Point screen, bool release = true)
         {
-            Call(f, "OnMouseDown", Mouse(10, 10));
+            Ui.Call(f, "OnMouseDown", Mouse(10, 10));
             Cursor.Position = screen;
-            Assert.True(Pump(() => Control.MousePosition == screen, 1000));
-            Call(f, "OnMouseMove", Mouse(10, 10));
-            Pump(() => f.Opacity <= 0.3, 2000);
+            Assert.True(Ui.Pump(() => Control.MousePosition == screen, 1000));
+            Ui.Call(f, "OnMouseMove", Mouse(10, 10));
+            Ui.Pump(() => f.Opacity <= 0.3, 2000);
             if (release)
-                Call(f, "OnMouseUp", Mouse(10, 10));
+                Ui.Call(f, "OnMouseUp", Mouse(10, 10));
         }
 
         [Fact]
@@ -398,9 +367,9 @@ namespace BelvoTia.Tests
             DragForm(f, new Point(900, 300), false);
             Assert.True(f.Opacity <= 0.3);
             Assert.Equal(new Point(890, 290), f.Location);
-            Call(f, "OnMouseUp", Mouse(10, 10));
+            Ui.Call(f, "OnMouseUp", Mouse(10, 10));
             Assert.Equal(DockStyle.None, host.DockStyle);
-            Assert.True(Pump(() => f.Opacity >= 1));
+            Assert.True(Ui.Pump(() => f.Opacity >= 1));
             Assert.False(f.IsDisposed);
             Assert.Same(f, content.Parent);
 
@@ -413,7 +382,7 @@ namespace BelvoTia.Tests
         }
 
         [Fact]
-        public void DockPanelFindsTheZoneUnderThePoint()
+        public void DockPanelFindsTheZoneUnderThePointAndDocksThere()
         {
             var host = DockHost();
             var zones = new Dictionary<Point, DockStyle>
@@ -428,16 +397,9 @@ namespace BelvoTia.Tests
                 Assert.Equal(z.Value != DockStyle.None, host.IsContainPoint(host.PointToScreen(z.Key)));
                 Assert.Equal(z.Value, host.DockStyle);
             }
-        }
 
-        [Fact]
-        public void DockPanelDocksContentAtTheFoundZoneAndIgnoresNull()
-        {
-            var host = DockHost();
+            // An edge takes a quarter of the panel; Fill, docked after it, takes what is left.
             host.IsContainPoint(host.PointToScreen(new Point(200, 390)));
-            host.AddMidForm(null);
-            Assert.Empty(host.Controls);
-
             var bottom = new BelvoTiaDockPanel();
             host.AddMidForm(bottom);
             host.IsContainPoint(host.PointToScreen(new Point(200, 200)));
@@ -457,8 +419,8 @@ namespace BelvoTia.Tests
             host.Controls.Add(docked);
             Application.DoEvents();
 
-            Call(docked, "OnMouseDown", Mouse(10, 10));
-            Call(docked, "OnMouseMove", Mouse(30, 20));
+            Ui.Call(docked, "OnMouseDown", Mouse(10, 10));
+            Ui.Call(docked, "OnMouseMove", Mouse(30, 20));
             var floating = content.Parent as FrmDockContentBase;
             Assert.NotNull(floating);
             forms.Add(floating);

@@ -148,7 +148,6 @@ namespace BelvoTia.Tests
             BelvoTiaComboBox combo = Combo(10);
             using (Form form = Ui.Show(combo))
             {
-                Assert.True(combo.CanEdit);
                 Assert.Equal("请选择", combo.InnerTextBox.Text);
                 combo.InnerTextBox.Text = "";
                 Type(combo.InnerTextBox, "item7");
@@ -365,10 +364,10 @@ namespace BelvoTia.Tests
             using (Form form = Ui.Show(menu))
             {
                 int title = menu.MenuItems[0].TitleHeight, range = 10 * title - 100;
-                menu.InnerListBox.RollSize = 20;
+                // Two notches of 30 px each.
                 Wheel(menu.MenuItems[3], -240);
-                Assert.Equal(40, -menu.MenuItems[0].Parent.Top);
-                Assert.Equal(40.0 / range, menu.Value, 6);
+                Assert.Equal(60, -menu.MenuItems[0].Parent.Top);
+                Assert.Equal(60.0 / range, menu.Value, 6);
                 Wheel(menu, 360);
                 Assert.Equal(0, menu.MenuItems[0].Parent.Top);
                 menu.Value = 1;

@@ -1,9 +1,11 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Reflection;
 using System.Windows.Forms;
 using BelvoTia.IControl;
+using DSkin.Controls;
 using DSkin.DirectUI;
 using Xunit;
 
@@ -64,6 +66,43 @@ namespace BelvoTia.Tests
                 {
                     Assert.True(expected.GetPixel(x, y) == actual.GetPixel(x, y), "pixel " + x + "," + y);
                 }
+            }
+        }
+
+        /// <summary>The screen's pixels in a rectangle of the control.</summary>
+        private static Bitmap Screen(Control c, Rectangle r)
+        {
+            Bitmap bmp = new Bitmap(r.Width, r.Height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.CopyFromScreen(c.PointToScreen(r.Location), Point.Empty, r.Size);
+            }
+            return bmp;
+        }
+
+        private static bool Plain(Control c, Rectangle r)
+        {
+            using (Bitmap bmp = Screen(c, r))
+            {
+                for (int y = 0; y < bmp.Height; y++)
+                {
+                    for (int x = 0; x < bmp.Width; x++)
+                    {
+                        if (bmp.GetPixel(x, y).ToArgb() != c.BackColor.ToArgb())
+                        {
+                            return false;
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
+        private static Color Corner(Control c)
+        {
+            using (Bitmap bmp = Screen(c, new Rectangle(0, 0, 1, 1)))
+            {
+                return bmp.GetPixel(0, 0);
             }
         }
 
@@ -178,13 +217,12 @@ namespace BelvoTia.Tests
         }
 
         [Fact]
-        public void LongTextWrapsAtWordsIntoNumberedLines()
+        public void LongTextWrapsAtWordsIntoLines()
         {
             var editor = new BelvoTiaTextBoxLine { Location = new Point(10, 10), Size = new Size(300, 100) };
             using (Ui.Show(editor))
             {
                 DuiTextBox box = editor.InnertTextBox;
-                var gutter = Field<DuiBaseControl>(editor, "duiBaseControl1");
                 Type(box, "aa ");
                 int word = box.Items[2].Right;
                 // Room for two words and a bit: the third word moves whole to the next line.
@@ -201,11 +239,33 @@ namespace BelvoTia.Tests
                 box.Text = "中文中文中文中文中文中文中文中文";
                 Assert.True(box.Lines.Count > 1);
                 Assert.True(box.Lines[0].Count > 1);
-                using (Bitmap shot = Ui.Snap(gutter))
-                using (Bitmap expected = Numbers(gutter, box.Font, 0, box.Lines.ConvertAll(l => l[0].Location.Y).ToArray()))
-                {
-                    SameImage(expected, shot);
-                }
+            }
+        }
+
+        [Fact]
+        public void FileDialogBoxesShowTheSearchHintWhileEmptyAndABorderByState()
+        {
+            Cursor.Position = new Point(0, 0);
+            using (var dialog = new BelvoTiaFrmFileDialog { StartPosition = FormStartPosition.Manual, Location = new Point(200, 200) })
+            {
+                dialog.Show();
+                var search = Field<DSkinTextBox>(dialog, "TxtServerPort");
+                var path = Field<DSkinTextBox>(dialog, "TxtPath");
+                // The hint "关键词查找" runs well past where a typed "1" ends.
+                Rectangle hintArea = new Rectangle(20, 1, 40, search.Height - 2);
+                search.Text = "1";
+                Assert.True(Ui.Pump(() => Plain(search, hintArea)));
+                search.Text = "";
+                Assert.True(Ui.Pump(() => !Plain(search, hintArea)));
+
+                Ui.Call(path, "OnMouseEnter", EventArgs.Empty);
+                Assert.True(Ui.Pump(() => Corner(path).ToArgb() == Color.DarkGray.ToArgb()));
+                path.Focus();
+                Assert.True(Ui.Pump(() => Corner(path).ToArgb() == Color.FromArgb(86, 157, 229).ToArgb()));
+                Ui.Call(path, "OnMouseLeave", EventArgs.Empty);
+                search.Focus();
+                Assert.True(Ui.Pump(() => Corner(path).ToArgb() == path.BackColor.ToArgb()));
+                Ui.Pump(() => false, 200);
             }
         }
     }

@@ -48,7 +48,6 @@ namespace BelvoTia.IControl.ChatBox
                 _fIlePath = value;
                 _fileHead.BackgroundImage = GetSystemIcon.GetIcon(value, true).ToBitmap();
                 _fileName.Text = Path.GetFileName(value);
-                ToolTip = value;
                 // The chip grows with the name, up to 200 pixels; a longer name ends with "…".
                 Width = Math.Min(200, 40 + TextRenderer.MeasureText(_fileName.Text, Font).Width + 6);
                 _fileName.Size = new Size(Width - 44, 32);

@@ -220,22 +220,7 @@ namespace DSkin.Controls
             {
                 return;
             }
-            Rectangle r = ClientRectangle;
-            switch (sizeMode)
-            {
-                case PictureBoxSizeMode.StretchImage:
-                    e.Graphics.DrawImage(image, r);
-                    break;
-                case PictureBoxSizeMode.Zoom:
-                    e.Graphics.DrawImage(image, DuiPaint.Zoom(image.Size, r));
-                    break;
-                case PictureBoxSizeMode.CenterImage:
-                    e.Graphics.DrawImage(image, DuiPaint.Align(image.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
-                    break;
-                default:
-                    e.Graphics.DrawImage(image, 0, 0, image.Width, image.Height);
-                    break;
-            }
+            DuiPaint.Picture(e.Graphics, image, ClientRectangle, sizeMode);
         }
     }
 

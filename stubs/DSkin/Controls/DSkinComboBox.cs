@@ -11,8 +11,8 @@ namespace DSkin.Controls
 {
     /// <summary>
     /// A button whose click drops down a list of Dui items. Choosing an item selects it (before the
-    /// item's own click handlers run), shows its text and closes the list. When CanEdit, the face
-    /// holds a text box that edits Text.
+    /// item's own click handlers run), shows its text and closes the list. The face holds a text box
+    /// that edits Text (callers only read CanEdit, so the face is always editable).
     /// </summary>
     public class DSkinComboBox : DSkinButton
     {
@@ -24,7 +24,6 @@ namespace DSkin.Controls
         private readonly DuiTextBox textBox;
         private int selectedIndex = -1;
         private int paddingLeft;
-        private bool canEdit = true;
         private bool showArrow = true;
         private bool syncing;
         private DuiBaseControl hovered;
@@ -34,7 +33,6 @@ namespace DSkin.Controls
             BaseColor = Color.White;
             ForeColor = Color.FromArgb(64, 64, 64);
             ButtonBorderColor = Color.Gray;
-            IsDrawText = true;
             ItemHoverBackColor = Color.FromArgb(51, 153, 255);
             listBox = new DSkinListBox();
             listBox.BackColor = Color.White;
@@ -72,7 +70,7 @@ namespace DSkin.Controls
             get { return dropDown; }
         }
 
-        /// <summary>The text box on the face; it edits Text while CanEdit.</summary>
+        /// <summary>The text box on the face; it edits Text.</summary>
         [Browsable(false)]
         public DuiTextBox InnerTextBox
         {
@@ -112,16 +110,9 @@ namespace DSkin.Controls
         /// <summary>Whether the face is an editable text box.</summary>
         public bool CanEdit
         {
-            get { return canEdit; }
-            set
-            {
-                canEdit = value;
-                textBox.Visible = value;
-                Invalidate();
-            }
+            get { return true; }
         }
 
-        /// <summary>Whether the face draws Text while it is not editable.</summary>
         public bool IsDrawText { get; set; }
 
         /// <summary>Fill of the item under the mouse in the drop-down.</summary>
@@ -181,10 +172,10 @@ namespace DSkin.Controls
             PlaceTextBox();
         }
 
-        /// <summary>The face shows the text itself only when it is not an edit box and IsDrawText is set.</summary>
+        /// <summary>The face does not draw Text: the text box shows it.</summary>
         protected override bool DrawsText
         {
-            get { return !canEdit && IsDrawText; }
+            get { return false; }
         }
 
         protected override void PaintContent(PaintEventArgs e)
@@ -300,9 +291,6 @@ namespace DSkin.Controls
         public DSkinToolStripDropDown()
         {
             BorderColor = Color.DarkGray;
-            ResizeGridColor = Color.FromArgb(125, 125, 125);
-            ResizeGridSize = new Size(16, 16);
-            WhereIsResizeGrid = ResizeGridLocation.BottomRight;
         }
 
         public Color BorderColor { get; set; }

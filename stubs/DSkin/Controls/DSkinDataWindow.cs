@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DSkin.Common;
 using DSkin.DirectUI;
@@ -51,17 +52,8 @@ namespace DSkin.Controls
         {
             HoverItemsBackColor = Color.FromArgb(30, 30, 144, 255);
             InnerListBox = new DuiListBox();
-            InnerListBox.Dock = DockStyle.Fill;
-            HScrollBar = new DuiScrollBar();
-            HScrollBar.Orientation = Orientation.Horizontal;
-            HScrollBar.Dock = DockStyle.Bottom;
-            HScrollBar.Height = 12;
-            HScrollBar.Visible = false;
-            HScrollBar.ValueChanged += delegate { LayoutColumns(); };
             header = new DuiBaseControl { Dock = DockStyle.Top, Height = HeaderHeight };
-            DUIControls.Add(header);
-            DUIControls.Add(HScrollBar);
-            DUIControls.Add(InnerListBox);
+            HScrollBar = GridFrame.Build(this, header, InnerListBox, LayoutColumns);
             columns.ItemAdded += delegate(object s, CollectionEventArgs<DSkinDataWindowColumn> e)
             {
                 e.Item.owner = this;
@@ -149,19 +141,7 @@ namespace DSkin.Controls
         /// <summary>Places the header items, sets the scroll range and repaints the rows (they place their cells as they paint).</summary>
         internal void LayoutColumns()
         {
-            int total = 0;
-            foreach (DSkinDataWindowColumn column in columns)
-            {
-                total += column.Visble ? column.Width : 0;
-            }
-            int range = Math.Max(0, total - InnerDuiControl.Width);
-            HScrollBar.Maximum = range;
-            HScrollBar.Visible = range > 0;
-            if (HScrollBar.Value > range)
-            {
-                HScrollBar.Value = range;
-            }
-            int left = -HScrollBar.Value;
+            int left = GridFrame.Scroll(HScrollBar, columns.Where(c => c.Visble).Sum(c => c.Width), InnerDuiControl.Width);
             foreach (DSkinDataWindowColumn column in columns)
             {
                 column.Item.Visible = column.Visble;
@@ -235,7 +215,7 @@ namespace DSkin.Controls
 
         public DSkinDataWindowColumn()
         {
-            Item = new DuiLabel { AutoSize = false, Width = width, TextAlign = ContentAlignment.MiddleCenter };
+            Item = new DuiBaseControl();
         }
 
         public int Width
@@ -244,7 +224,6 @@ namespace DSkin.Controls
             set
             {
                 width = value;
-                Item.Width = value;
                 Changed();
             }
         }
@@ -262,7 +241,7 @@ namespace DSkin.Controls
         /// <summary>Cell visual type given to this column's cells that have none.</summary>
         public Type CellTemplate { get; set; }
 
-        /// <summary>The header visual (a label); its Width is where the next column starts.</summary>
+        /// <summary>The header visual; the window gives it the column's width, which is where the next column starts.</summary>
         [Browsable(false)]
         public DuiBaseControl Item { get; private set; }
 
@@ -280,12 +259,12 @@ namespace DSkin.Controls
     {
         internal DSkinDataWindowRow row;
         private DuiBaseControl cellControl;
-        private Font font = Control.DefaultFont;
 
         public DSkinDataWindowCell()
         {
             ItemType = DataWindowCellControlType.DuiLabel;
             DockStyle = DockStyle.Fill;
+            Font = Control.DefaultFont;
         }
 
         public Type Template { get; set; }
@@ -294,18 +273,8 @@ namespace DSkin.Controls
 
         public DockStyle DockStyle { get; set; }
 
-        public Font Font
-        {
-            get { return font; }
-            set
-            {
-                font = value;
-                if (cellControl != null)
-                {
-                    cellControl.Font = value;
-                }
-            }
-        }
+        /// <summary>Given to the visual when it is made; its Height sizes label and combo cells.</summary>
+        public Font Font { get; set; }
 
         /// <summary>Natural size of the content: a picture's image size, otherwise the visual's size.</summary>
         public Size ContentSize
@@ -325,7 +294,7 @@ namespace DSkin.Controls
                 if (cellControl == null)
                 {
                     cellControl = Template != null ? (DuiBaseControl)Activator.CreateInstance(Template) : CreateControl();
-                    cellControl.Font = font;
+                    cellControl.Font = Font;
                 }
                 return cellControl;
             }

@@ -28,7 +28,6 @@ namespace DSkin.Controls
         internal const int RowHeight = 30;
         private static readonly Color SelectedRowColor = Color.FromArgb(60, 30, 144, 255);
         private readonly DuiBaseControl header;
-        private readonly DuiBaseControl pageBar;
         private readonly Collection<DSkinGridListRow> rows = new Collection<DSkinGridListRow>();
         private readonly List<DSkinGridListRow> selectedItems = new List<DSkinGridListRow>();
         private DSkinGridListColumn orderColumn;
@@ -37,32 +36,20 @@ namespace DSkin.Controls
         private Color doubleItemsBackColor = Color.FromArgb(245, 245, 245);
         private Color gridLineColor = Color.FromArgb(220, 220, 220);
         private Font headerFont;
-        private bool enablePage;
 
         public DSkinGridList()
         {
             Columns = new List<DSkinGridListColumn>();
             EnabledOrder = true;
+            FirstPageButton = new DuiButton();
+            BackPageButton = new DuiButton();
+            GoPageButton = new DuiButton();
+            NextPageButton = new DuiButton();
+            LastPageButton = new DuiButton();
             InnerListBox = new DuiListBox();
-            InnerListBox.Dock = DockStyle.Fill;
-            HScrollBar = new DuiScrollBar();
-            HScrollBar.Orientation = Orientation.Horizontal;
-            HScrollBar.Dock = DockStyle.Bottom;
-            HScrollBar.Height = 12;
-            HScrollBar.Visible = false;
-            HScrollBar.ValueChanged += delegate { LayoutColumns(); };
-            pageBar = new DuiBaseControl { Dock = DockStyle.Bottom, Height = 32, Visible = false };
-            FirstPageButton = PageButton("首页");
-            BackPageButton = PageButton("上一页");
-            GoPageButton = PageButton("跳转");
-            NextPageButton = PageButton("下一页");
-            LastPageButton = PageButton("末页");
             header = new DuiBaseControl { Dock = DockStyle.Top, Height = columnHeight };
             header.PrePaint += delegate(object s, PaintEventArgs e) { DrawGridLines(header, e, false); };
-            DUIControls.Add(header);
-            DUIControls.Add(pageBar);
-            DUIControls.Add(HScrollBar);
-            DUIControls.Add(InnerListBox);
+            HScrollBar = GridFrame.Build(this, header, InnerListBox, LayoutColumns);
             rows.ItemAdded += RowAdded;
             rows.ItemRemoved += RowRemoved;
         }
@@ -131,12 +118,8 @@ namespace DSkin.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public DuiButton LastPageButton { get; private set; }
 
-        /// <summary>Shows the bar of paging buttons.</summary>
-        public bool EnablePage
-        {
-            get { return enablePage; }
-            set { enablePage = value; pageBar.Visible = value; }
-        }
+        /// <summary>Paging is off in the only use; the page buttons are only configured.</summary>
+        public bool EnablePage { get; set; }
 
         /// <summary>Clicking a header sorts by its column (when the column allows it too).</summary>
         public bool EnabledOrder { get; set; }
@@ -214,13 +197,6 @@ namespace DSkin.Controls
             }
         }
 
-        private DuiButton PageButton(string text)
-        {
-            DuiButton button = new DuiButton { Text = text };
-            pageBar.Controls.Add(button);
-            return button;
-        }
-
         private static int ColumnWidth(DSkinGridListColumn column)
         {
             return Math.Max(column.Width, column.MinWidth);
@@ -229,19 +205,7 @@ namespace DSkin.Controls
         /// <summary>Places the header items and the cells of every row; sets the horizontal scroll range.</summary>
         private void LayoutColumns()
         {
-            int total = 0;
-            foreach (DSkinGridListColumn column in Columns)
-            {
-                total += column.Visble ? ColumnWidth(column) : 0;
-            }
-            int range = Math.Max(0, total - InnerDuiControl.Width);
-            HScrollBar.Maximum = range;
-            HScrollBar.Visible = range > 0;
-            if (HScrollBar.Value > range)
-            {
-                HScrollBar.Value = range;
-            }
-            int left = -HScrollBar.Value;
+            int left = GridFrame.Scroll(HScrollBar, Columns.Where(c => c.Visble).Sum(c => ColumnWidth(c)), InnerDuiControl.Width);
             foreach (DSkinGridListColumn column in Columns)
             {
                 column.Item.Visible = column.Visble;
@@ -467,7 +431,7 @@ namespace DSkin.Controls
 
     /// <summary>
     /// One cell: an instance of its Template type when set, otherwise a visual by ItemType (label,
-    /// text box, check box, picture) showing its Value.
+    /// text box, picture) showing its Value.
     /// </summary>
     public class DSkinGridListCell
     {
@@ -539,10 +503,6 @@ namespace DSkin.Controls
                     {
                         cellControl.Font = Font;
                     }
-                    if (ForeColor != Color.Empty)
-                    {
-                        cellControl.ForeColor = ForeColor;
-                    }
                 }
                 return cellControl;
             }
@@ -560,19 +520,16 @@ namespace DSkin.Controls
             switch (ItemType)
             {
                 case ControlType.None:
-                    DuiTextBox box = new DuiTextBox { Text = Text, TextAlign = Align(DockStyle) };
+                    DuiTextBox box = new DuiTextBox { Text = Text, TextAlign = HorizontalAlignment.Center };
                     box.TextChanged += delegate { if (box.Text != Text) Value = box.Text; };
                     showValue = delegate { if (box.Text != Text) box.Text = Text; };
                     return box;
-                case ControlType.CheckBox:
-                    DuiCheckBox check = new DuiCheckBox { Checked = IsTrue(value), Size = new Size(18, 18) };
-                    check.CheckedChanged += delegate { Value = check.Checked; };
-                    showValue = delegate { check.Checked = IsTrue(value); };
-                    return check;
                 case ControlType.PictureBox:
                     return new DuiBaseControl { BackgroundImage = BackgroundImage, BackgroundImageLayout = BackgroundImageLayout };
                 default:
-                    DuiLabel label = new DuiLabel { AutoSize = false, Text = Text, AutoEllipsis = true, TextAlign = LabelAlign(DockStyle) };
+                    ContentAlignment align = DockStyle == DockStyle.Left ? ContentAlignment.MiddleLeft
+                        : DockStyle == DockStyle.Right ? ContentAlignment.MiddleRight : ContentAlignment.MiddleCenter;
+                    DuiLabel label = new DuiLabel { AutoSize = false, Text = Text, AutoEllipsis = true, TextAlign = align };
                     showValue = delegate { label.Text = Text; };
                     return label;
             }
@@ -592,31 +549,9 @@ namespace DSkin.Controls
                 c.Bounds = new Rectangle(r.X + 5, r.Y + 4, r.Width - 10, r.Height - 8);
                 return;
             }
-            Size size = c.Size;
-            if (BackgroundImage != null && !(c is DuiCheckBox))
-            {
-                size = new Size(Math.Min(BackgroundImage.Width, r.Width), Math.Min(BackgroundImage.Height, r.Height));
-            }
-            Point p = new Point(r.X + (r.Width - size.Width) / 2, r.Y + (r.Height - size.Height) / 2);
-            if (!(c is DuiCheckBox))
-            {
-                switch (DockStyle)
-                {
-                    case DockStyle.Left:
-                        p.X = r.X + 2;
-                        break;
-                    case DockStyle.Right:
-                        p.X = r.Right - size.Width - 2;
-                        break;
-                    case DockStyle.Top:
-                        p.Y = r.Y + 2;
-                        break;
-                    case DockStyle.Bottom:
-                        p.Y = r.Bottom - size.Height;
-                        break;
-                }
-            }
-            c.Bounds = new Rectangle(p, size);
+            // A picture: its image's size (at most the cell's), centred.
+            Size size = BackgroundImage == null ? c.Size : new Size(Math.Min(BackgroundImage.Width, r.Width), Math.Min(BackgroundImage.Height, r.Height));
+            c.Bounds = new Rectangle(r.X + (r.Width - size.Width) / 2, r.Y + (r.Height - size.Height) / 2, size.Width, size.Height);
         }
 
         internal void DestroyControl()
@@ -626,34 +561,6 @@ namespace DSkin.Controls
                 cellControl.Dispose();
                 cellControl = null;
                 showValue = null;
-            }
-        }
-
-        private static bool IsTrue(object v)
-        {
-            bool b;
-            return v is bool ? (bool)v : v != null && bool.TryParse(v.ToString(), out b) && b;
-        }
-
-        private static HorizontalAlignment Align(DockStyle dock)
-        {
-            return dock == DockStyle.Left ? HorizontalAlignment.Left : dock == DockStyle.Right ? HorizontalAlignment.Right : HorizontalAlignment.Center;
-        }
-
-        private static ContentAlignment LabelAlign(DockStyle dock)
-        {
-            switch (dock)
-            {
-                case DockStyle.Left:
-                    return ContentAlignment.MiddleLeft;
-                case DockStyle.Right:
-                    return ContentAlignment.MiddleRight;
-                case DockStyle.Top:
-                    return ContentAlignment.TopCenter;
-                case DockStyle.Bottom:
-                    return ContentAlignment.BottomCenter;
-                default:
-                    return ContentAlignment.MiddleCenter;
             }
         }
     }
@@ -711,5 +618,38 @@ namespace DSkin.Controls
 
         /// <summary>Index of the clicked cell in Item.Cells; negative or past the cells when none was hit.</summary>
         public int CellIndex { get; private set; }
+    }
+
+    /// <summary>What the grid list and the data window share: a header, a horizontal scroll bar and the row list.</summary>
+    internal static class GridFrame
+    {
+        /// <summary>Docks the header, a hidden horizontal scroll bar and the list on the host, in the order DirectUI lays them out.</summary>
+        internal static DuiScrollBar Build(DSkinBaseControl host, DuiBaseControl header, DuiListBox list, Action layout)
+        {
+            DuiScrollBar bar = new DuiScrollBar();
+            bar.Orientation = Orientation.Horizontal;
+            bar.Dock = DockStyle.Bottom;
+            bar.Height = 12;
+            bar.Visible = false;
+            bar.ValueChanged += delegate { layout(); };
+            list.Dock = DockStyle.Fill;
+            host.DUIControls.Add(header);
+            host.DUIControls.Add(bar);
+            host.DUIControls.Add(list);
+            return bar;
+        }
+
+        /// <summary>Sets the bar's range (in pixels) to how far the columns overflow; returns where the first column starts.</summary>
+        internal static int Scroll(DuiScrollBar bar, int total, int width)
+        {
+            int range = Math.Max(0, total - width);
+            bar.Maximum = range;
+            bar.Visible = range > 0;
+            if (bar.Value > range)
+            {
+                bar.Value = range;
+            }
+            return -bar.Value;
+        }
     }
 }

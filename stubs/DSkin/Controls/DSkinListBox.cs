@@ -30,8 +30,7 @@ namespace DSkin.Controls
         public event EventHandler<PaintEventArgs> LayeredPaintEvent;
 
         /// <summary>The list element that holds and scrolls the items.</summary>
-        [Browsable(false)]
-        public DuiListBox InnerListBox
+        internal DuiListBox InnerListBox
         {
             get { return list; }
         }

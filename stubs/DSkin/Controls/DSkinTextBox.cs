@@ -11,15 +11,11 @@ namespace DSkin.Controls
     public class DSkinTextBox : TextBox
     {
         private const int WmPaint = 0x000F;
-        private string waterText = string.Empty;
         private bool hover;
 
         public DSkinTextBox()
         {
-            BorderColor = Color.FromArgb(171, 173, 179);
-            HoverBorderColor = Color.FromArgb(126, 180, 234);
             FocusedBorderColor = Color.FromArgb(86, 157, 229);
-            WaterColor = Color.FromArgb(127, 127, 127);
         }
 
         public bool BitmapCache { get; set; }
@@ -37,11 +33,7 @@ namespace DSkin.Controls
         public Font WaterFont { get; set; }
 
         /// <summary>Shown in WaterColor and WaterFont at WaterTextOffset while the box is empty.</summary>
-        public string WaterText
-        {
-            get { return waterText; }
-            set { waterText = value ?? string.Empty; Invalidate(); }
-        }
+        public string WaterText { get; set; }
 
         public Point WaterTextOffset { get; set; }
 
@@ -50,30 +42,20 @@ namespace DSkin.Controls
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
-            if (m.Msg == WmPaint && IsHandleCreated)
+            if (m.Msg != WmPaint)
             {
-                using (Graphics g = CreateGraphics())
-                {
-                    PaintOver(g);
-                }
+                return;
             }
-        }
-
-        private void PaintOver(Graphics g)
-        {
-            if (TextLength == 0 && waterText.Length > 0 && WaterColor.A > 0)
+            using (Graphics g = CreateGraphics())
+            using (Pen pen = new Pen(Focused ? FocusedBorderColor : hover ? HoverBorderColor : BorderColor))
             {
-                Rectangle r = ClientRectangle;
-                r.Offset(WaterTextOffset);
-                DuiPaint.Text(g, waterText, WaterFont ?? Font, WaterColor, r, ContentAlignment.MiddleLeft, false, WaterTextTextRenderMode);
-            }
-            Color border = Focused ? FocusedBorderColor : hover ? HoverBorderColor : BorderColor;
-            if (border.A > 0)
-            {
-                using (Pen pen = new Pen(border))
+                if (TextLength == 0)
                 {
-                    g.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+                    Rectangle r = ClientRectangle;
+                    r.Offset(WaterTextOffset);
+                    DuiPaint.Text(g, WaterText, WaterFont ?? Font, WaterColor, r, ContentAlignment.MiddleLeft, false, WaterTextTextRenderMode);
                 }
+                g.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
             }
         }
 

@@ -1,5 +1,4 @@
 // Stand-in for the DSkin UI library (which cannot be had), written from this project's callers only.
-using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;

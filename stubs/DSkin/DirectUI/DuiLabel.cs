@@ -62,7 +62,7 @@ namespace DSkin.DirectUI
             {
                 Rectangle glow = r;
                 glow.Offset(1, 1);
-                DuiPaint.Text(e.Graphics, Text, Font, Color.FromArgb(Color.White.A / 2, Color.White), glow, textAlign, autoEllipsis, TextRenderMode);
+                DuiPaint.Text(e.Graphics, Text, Font, Color.FromArgb(128, Color.White), glow, textAlign, autoEllipsis, TextRenderMode);
             }
             DuiPaint.Text(e.Graphics, Text, Font, color, r, textAlign, autoEllipsis, TextRenderMode);
         }

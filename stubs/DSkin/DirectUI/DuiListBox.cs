@@ -9,21 +9,21 @@ using DSkin.Common;
 namespace DSkin.DirectUI
 {
     /// <summary>
-    /// A list element: Items are stacked along Orientation inside an inner container, and scrolling
-    /// moves the container. Value is the scroll position as a fraction (0–1) of the scroll range.
-    /// Positions reflow when an item changes size or visibility; hidden items leave no gap.
+    /// A list element: Items are stacked top to bottom inside an inner container (callers only ever
+    /// ask for a vertical list), and scrolling moves the container. Value is the scroll position as
+    /// a fraction (0–1) of the scroll range. Positions reflow when an item changes size or
+    /// visibility; hidden items leave no gap.
     /// </summary>
     public class DuiListBox : DuiBaseControl, ISupportInitialize
     {
         private readonly Collection<DuiBaseControl> items = new Collection<DuiBaseControl>();
         private readonly ListContainer container;
         private readonly DuiScrollBar scrollBar;
-        private Orientation orientation = Orientation.Vertical;
         private bool showScrollBar = true;
         private bool containerAutoSize = true;
         private double value;
         private int contentLength;
-        private int initDepth;
+        private bool initializing;
         private bool placing;
 
         public DuiListBox()
@@ -66,22 +66,10 @@ namespace DSkin.DirectUI
             get { return scrollBar; }
         }
 
-        /// <summary>Thickness of the scroll bar.</summary>
         public int ScrollBarWidth
         {
-            get { return Vertical ? scrollBar.Width : scrollBar.Height; }
-            set
-            {
-                if (Vertical)
-                {
-                    scrollBar.Width = value;
-                }
-                else
-                {
-                    scrollBar.Height = value;
-                }
-                Place();
-            }
+            get { return scrollBar.Width; }
+            set { scrollBar.Width = value; Place(); }
         }
 
         public bool ShowScrollBar
@@ -93,27 +81,11 @@ namespace DSkin.DirectUI
         /// <summary>Size given to an item that is added without a size of its own.</summary>
         public Size ItemSize { get; set; }
 
-        public Orientation Orientation
-        {
-            get { return orientation; }
-            set
-            {
-                if (orientation == value)
-                {
-                    return;
-                }
-                int thickness = ScrollBarWidth;
-                orientation = value;
-                scrollBar.Orientation = value;
-                scrollBar.Size = Vertical ? new Size(thickness, Height) : new Size(Width, thickness);
-                LayoutContent();
-            }
-        }
+        public Orientation Orientation { get; set; }
 
         /// <summary>Pixels scrolled per wheel notch.</summary>
         public int RollSize { get; set; }
 
-        /// <summary>Wheel scrolling glides to its target instead of jumping.</summary>
         public bool SmoothScroll { get; set; }
 
         public bool Ulmul { get; set; }
@@ -131,51 +103,38 @@ namespace DSkin.DirectUI
             get { return contentLength; }
         }
 
-        private bool Vertical
-        {
-            get { return orientation == Orientation.Vertical; }
-        }
-
-        private int ViewLength
-        {
-            get { return Vertical ? Height : Width; }
-        }
-
         private int Range
         {
-            get { return Math.Max(0, contentLength - ViewLength); }
+            get { return Math.Max(0, contentLength - Height); }
         }
 
         public void BeginInit()
         {
-            initDepth++;
+            initializing = true;
         }
 
         public void EndInit()
         {
-            if (initDepth > 0)
-            {
-                initDepth--;
-            }
+            initializing = false;
             LayoutContent();
         }
 
         /// <summary>Stacks the visible items one after another and places the container and the scroll bar.</summary>
         internal void LayoutContent()
         {
-            if (initDepth > 0)
+            if (initializing)
             {
                 return;
             }
             int pos = 0;
             foreach (DuiBaseControl item in items)
             {
-                if (!IsShown(item))
+                if (!DuiBaseControl.OwnVisible(item))
                 {
                     continue;
                 }
-                item.Location = Vertical ? new Point(0, pos) : new Point(pos, 0);
-                pos += Vertical ? item.Height : item.Width;
+                item.Location = new Point(0, pos);
+                pos += item.Height;
             }
             contentLength = pos;
             Place();
@@ -190,20 +149,7 @@ namespace DSkin.DirectUI
                 return;
             }
             int notches = delta / 120 != 0 ? delta / 120 : Math.Sign(delta);
-            int from = (int)Math.Round(value * range);
-            int target = Math.Max(0, Math.Min(range, from - notches * RollSize));
-            if (!SmoothScroll)
-            {
-                Value = target / (double)range;
-                return;
-            }
-            DoEffect(() =>
-            {
-                int now = (int)Math.Round(value * Range);
-                int step = (target - now) / 3 + Math.Sign(target - now);
-                Value = Range == 0 ? 0 : Math.Max(0, Math.Min(Range, now + step)) / (double)Range;
-                return now + step != target && Range > 0;
-            });
+            Value = (Math.Round(value * range) - notches * RollSize) / range;
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
@@ -221,22 +167,20 @@ namespace DSkin.DirectUI
         /// <summary>Moves the container to the scroll offset and fits the scroll bar to the content.</summary>
         private void Place()
         {
-            if (initDepth > 0 || placing)
+            if (initializing || placing)
             {
                 return;
             }
             placing = true;
             int range = Range;
             int offset = (int)Math.Round(value * range);
-            int length = containerAutoSize ? contentLength : Math.Max(contentLength, ViewLength);
-            container.Bounds = Vertical ? new Rectangle(0, -offset, Width, length) : new Rectangle(-offset, 0, length, Height);
-            scrollBar.Bounds = Vertical ? new Rectangle(Width - scrollBar.Width, 0, scrollBar.Width, Height)
-                : new Rectangle(0, Height - scrollBar.Height, Width, scrollBar.Height);
+            container.Bounds = new Rectangle(0, -offset, Width, containerAutoSize ? contentLength : Math.Max(contentLength, Height));
+            scrollBar.Bounds = new Rectangle(Width - scrollBar.Width, 0, scrollBar.Width, Height);
             scrollBar.Maximum = range;
             scrollBar.Value = offset;
             scrollBar.SmallChange = RollSize;
-            scrollBar.LargeChange = ViewLength;
-            scrollBar.ThumbFraction = contentLength == 0 ? 1 : ViewLength / (double)contentLength;
+            scrollBar.LargeChange = Height;
+            scrollBar.ThumbFraction = contentLength == 0 ? 1 : Height / (double)contentLength;
             scrollBar.Visible = showScrollBar && range > 0;
             placing = false;
         }
@@ -331,12 +275,6 @@ namespace DSkin.DirectUI
                 return;
             }
             ItemMouseClick(item, new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta));
-        }
-
-        /// <summary>The element's own Visible flag, also while the window it is in is not shown yet.</summary>
-        private static bool IsShown(Control c)
-        {
-            return DuiBaseControl.OwnVisible(c);
         }
 
         /// <summary>The element that holds the items; the list places them itself.</summary>

@@ -177,6 +177,26 @@ namespace DSkin.DirectUI
             }
         }
 
+        /// <summary>Draws a picture inside a rectangle as a PictureBox does for the size mode.</summary>
+        public static void Picture(Graphics g, Image image, Rectangle r, PictureBoxSizeMode mode)
+        {
+            switch (mode)
+            {
+                case PictureBoxSizeMode.StretchImage:
+                    g.DrawImage(image, r);
+                    break;
+                case PictureBoxSizeMode.Zoom:
+                    g.DrawImage(image, Zoom(image.Size, r));
+                    break;
+                case PictureBoxSizeMode.CenterImage:
+                    g.DrawImage(image, Align(image.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
+                    break;
+                default:
+                    g.DrawImage(image, r.X, r.Y, image.Width, image.Height);
+                    break;
+            }
+        }
+
         public static Rectangle Zoom(Size image, Rectangle r)
         {
             if (image.Width == 0 || image.Height == 0)
@@ -285,7 +305,7 @@ namespace DSkin.DirectUI
             return new Rectangle(x + offset.X, y + offset.Y, item.Width, item.Height);
         }
 
-        public static StringFormat Format(ContentAlignment align, bool ellipsis)
+        private static StringFormat Format(ContentAlignment align, bool ellipsis)
         {
             StringFormat f = new StringFormat();
             int a = (int)align;

@@ -81,22 +81,7 @@ namespace DSkin.DirectUI
             {
                 return;
             }
-            Rectangle r = new Rectangle(Point.Empty, Size);
-            switch (sizeMode)
-            {
-                case PictureBoxSizeMode.StretchImage:
-                    e.Graphics.DrawImage(shown, r);
-                    break;
-                case PictureBoxSizeMode.Zoom:
-                    e.Graphics.DrawImage(shown, DuiPaint.Zoom(shown.Size, r));
-                    break;
-                case PictureBoxSizeMode.CenterImage:
-                    e.Graphics.DrawImage(shown, DuiPaint.Align(shown.Size, r, ContentAlignment.MiddleCenter, Point.Empty));
-                    break;
-                default:
-                    e.Graphics.DrawImage(shown, 0, 0, shown.Width, shown.Height);
-                    break;
-            }
+            DuiPaint.Picture(e.Graphics, shown, new Rectangle(Point.Empty, Size), sizeMode);
         }
 
         protected override void Dispose(bool disposing)

@@ -25,7 +25,6 @@ namespace DSkin.DirectUI
         {
             SmallChange = 1;
             LargeChange = 10;
-            KeyChangeValue = true;
             ArrowNormalColor = Color.FromArgb(160, 160, 160);
             ArrowHoverColor = Color.FromArgb(120, 120, 120);
             ArrowPressColor = Color.FromArgb(90, 90, 90);
@@ -94,7 +93,6 @@ namespace DSkin.DirectUI
             set { showArrow = value; Invalidate(); }
         }
 
-        /// <summary>Whether the arrow keys change Value while the bar has focus.</summary>
         public bool KeyChangeValue { get; set; }
 
         public bool BitmapCache { get; set; }
@@ -209,23 +207,6 @@ namespace DSkin.DirectUI
             dragOffset = -1;
             pressedArrow = 0;
             Invalidate();
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            base.OnKeyDown(e);
-            if (!KeyChangeValue)
-            {
-                return;
-            }
-            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Left)
-            {
-                Value -= SmallChange;
-            }
-            else if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Right)
-            {
-                Value += SmallChange;
-            }
         }
 
         protected override void PaintContent(PaintEventArgs e)

@@ -26,8 +26,8 @@ namespace DSkin.DirectUI
         private readonly Dictionary<char, float> charWidths = new Dictionary<char, float>();
         private readonly StringFormat format;
         private readonly DuiScrollBar scrollBar = new DuiScrollBar();
-        private int caretIndex, anchor, selectionStart, selectionLength, contentHeight, scrollX, maxLength;
-        private bool multiline, autoHeight, readOnly, dirty = true, laying, batch, selecting, barShown, autoSize = true;
+        private int caretIndex, anchor, selectionStart, selectionLength, contentHeight, scrollX;
+        private bool multiline, autoHeight, dirty = true, laying, batch, selecting, barShown;
         private HorizontalAlignment textAlign;
         private Color selectionBackColor = SystemColors.Highlight;
 
@@ -35,7 +35,6 @@ namespace DSkin.DirectUI
         {
             format = new StringFormat(StringFormat.GenericTypographic);
             format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
-            IsInsert = true;
             items.ItemAdded += ItemAdded;
             items.ItemRemoved += ItemRemoved;
             scrollBar.Visible = false;
@@ -59,7 +58,7 @@ namespace DSkin.DirectUI
             get { EnsureLayout(); return lines; }
         }
 
-        /// <summary>Height of all laid-out lines plus the padding.</summary>
+        /// <summary>Height of all laid-out lines.</summary>
         public int ContentHeight
         {
             get { EnsureLayout(); return contentHeight; }
@@ -115,11 +114,7 @@ namespace DSkin.DirectUI
         }
 
         /// <summary>True (the default): a change of the content sets the width to its widest line; false keeps the width given.</summary>
-        public override bool AutoSize
-        {
-            get { return autoSize; }
-            set { autoSize = value; }
-        }
+        public override bool AutoSize { get; set; } = true;
 
         /// <summary>The height follows the laid-out content for the current width.</summary>
         public bool AutoHeight
@@ -129,21 +124,13 @@ namespace DSkin.DirectUI
         }
 
         /// <summary>No typing, deleting or pasting; the text can still be selected and copied.</summary>
-        public bool ReadOnly
-        {
-            get { return readOnly; }
-            set { readOnly = value; Invalidate(); }
-        }
+        public bool ReadOnly { get; set; }
 
-        /// <summary>True (the default): typing inserts at the caret; false: it overwrites the item there.</summary>
+        /// <summary>Set by callers; typing always inserts at the caret.</summary>
         public bool IsInsert { get; set; }
 
         /// <summary>Most items that typing and pasting may bring the box to; 0 = no limit.</summary>
-        public int MaxLength
-        {
-            get { return maxLength; }
-            set { maxLength = Math.Max(0, value); }
-        }
+        public int MaxLength { get; set; }
 
         public HorizontalAlignment TextAlign
         {
@@ -236,7 +223,7 @@ namespace DSkin.DirectUI
         /// <summary>Inserts the clipboard's content at the caret in place of the selection: what Copy put there, else its text, else its image.</summary>
         public void Paste()
         {
-            if (readOnly)
+            if (ReadOnly)
             {
                 return;
             }
@@ -294,10 +281,7 @@ namespace DSkin.DirectUI
                 barShown = !barShown;
                 Arrange();
             }
-            if (multiline)
-            {
-                scrollBar.Visible = barShown;
-            }
+            scrollBar.Visible = barShown;
             if (autoHeight)
             {
                 Height = contentHeight;
@@ -307,14 +291,14 @@ namespace DSkin.DirectUI
                 scrollBar.Value = 0;
             }
             scrollBar.Bounds = new Rectangle(Width - scrollBar.Width, 0, scrollBar.Width, Height);
-            scrollBar.ThumbFraction = contentHeight == 0 ? 1 : Height / (double)contentHeight;
+            scrollBar.ThumbFraction = Height / (double)contentHeight;
             laying = false;
             Place();
         }
 
         private int TextWidth
         {
-            get { return Width - Padding.Horizontal - (barShown ? scrollBar.Width : 0); }
+            get { return Width - (barShown ? scrollBar.Width : 0); }
         }
 
         /// <summary>Pixels the content is scrolled up by, as the line-number gutter computes them.</summary>
@@ -328,8 +312,7 @@ namespace DSkin.DirectUI
         {
             get
             {
-                int top = multiline ? Padding.Top - ScrollY : (Height - contentHeight) / 2 + Padding.Top;
-                return new Point(Padding.Left - scrollX, top);
+                return new Point(-scrollX, multiline ? -ScrollY : (Height - contentHeight) / 2);
             }
         }
 
@@ -448,7 +431,7 @@ namespace DSkin.DirectUI
                 lineTops.Add(y);
                 y += h;
             }
-            contentHeight = y + Padding.Vertical;
+            contentHeight = y;
         }
 
         /// <summary>Puts the child elements where the scrolled content shows them and repaints.</summary>
@@ -524,7 +507,7 @@ namespace DSkin.DirectUI
                 x = IsNewLine(item) ? 0 : x + ItemWidth(item);
                 widest = Math.Max(widest, x);
             }
-            Width = (int)Math.Ceiling(widest) + Padding.Horizontal;
+            Width = (int)Math.Ceiling(widest);
         }
 
         /// <summary>After a content change: keeps caret and selection inside the items, lays out again and tells of a text change.</summary>
@@ -535,7 +518,7 @@ namespace DSkin.DirectUI
             selectionStart = Math.Min(selectionStart, items.Count);
             selectionLength = Math.Min(selectionLength, items.Count - selectionStart);
             dirty = true;
-            if (autoSize && textChanged)
+            if (AutoSize && textChanged)
             {
                 FitWidth();
             }
@@ -575,7 +558,7 @@ namespace DSkin.DirectUI
 
         private bool Room()
         {
-            return maxLength == 0 || items.Count < maxLength;
+            return MaxLength == 0 || items.Count < MaxLength;
         }
 
         /// <summary>Removes the selected items; true when characters were among them.</summary>
@@ -595,7 +578,7 @@ namespace DSkin.DirectUI
         /// <summary>Removes the selection, or else the item at index, as the Back and Delete keys do.</summary>
         private void Delete(int index)
         {
-            if (readOnly)
+            if (ReadOnly)
             {
                 return;
             }
@@ -618,16 +601,12 @@ namespace DSkin.DirectUI
 
         private void TypeChar(char c)
         {
-            if (readOnly)
+            if (ReadOnly)
             {
                 return;
             }
             batch = true;
             DeleteSelection();
-            if (!IsInsert && caretIndex < items.Count && !IsNewLine(items[caretIndex]))
-            {
-                items.RemoveAt(caretIndex);
-            }
             if (Room())
             {
                 items.Insert(caretIndex++, new DuiChar(c));
@@ -712,9 +691,9 @@ namespace DSkin.DirectUI
                 {
                     scrollBar.Value = caret.Y * 100 / range;
                 }
-                else if (caret.Bottom > top + Height - Padding.Vertical)
+                else if (caret.Bottom > top + Height)
                 {
-                    scrollBar.Value = (int)Math.Ceiling((caret.Bottom - Height + Padding.Vertical) * 100.0 / range);
+                    scrollBar.Value = (int)Math.Ceiling((caret.Bottom - Height) * 100.0 / range);
                 }
             }
             else
@@ -898,20 +877,14 @@ namespace DSkin.DirectUI
             LayoutContent();
         }
 
-        protected override void OnPaddingChanged(EventArgs e)
-        {
-            base.OnPaddingChanged(e);
-            LayoutContent();
-        }
-
         protected override void PaintContent(PaintEventArgs e)
         {
             EnsureLayout();
             Graphics g = e.Graphics;
             Point o = Origin;
             Region clip = g.Clip;
-            g.SetClip(new Rectangle(Padding.Left, Padding.Top, TextWidth, Height - Padding.Vertical), System.Drawing.Drawing2D.CombineMode.Intersect);
-            if (selectionLength > 0 && selectionBackColor.A > 0)
+            g.SetClip(new Rectangle(0, 0, TextWidth, Height), System.Drawing.Drawing2D.CombineMode.Intersect);
+            if (selectionLength > 0)
             {
                 using (SolidBrush b = new SolidBrush(selectionBackColor))
                 {

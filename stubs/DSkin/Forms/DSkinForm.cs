@@ -267,14 +267,13 @@ namespace DSkin.Forms
 
     public enum AnimationTypes
     {
-        None,
         VertGradientCenter
     }
 
+    /// <summary>What dragging moves the form by: nothing, or its caption.</summary>
     public enum MoveModes
     {
         None,
-        Title,
-        Entire
+        Title
     }
 }
