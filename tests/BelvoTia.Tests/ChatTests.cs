@@ -112,7 +112,7 @@ namespace BelvoTia.Tests
                 Assert.True(link.Visible);
                 object sender = null;
                 item.OnToOriginalMsg += (s, e) => sender = s;
-                Click(link);
+                Click(Ui.Hit(link));
                 Assert.Same(info, sender);
             }
         }
@@ -194,11 +194,17 @@ namespace BelvoTia.Tests
                 ItemClickEventArgs played = null, heard = null;
                 list.ItemPlayVideo += (s, e) => played = e;
                 list.ItemPlayVoice += (s, e) => heard = e;
-                Click(Field<DuiButton>(video, "_btnPlayVideo"));
+                Click(Ui.Hit(Field<DuiButton>(video, "_btnPlayVideo")));
                 Click(voice.BcVoiceItem);
                 Assert.Equal(2, played.Index);
                 Assert.Same(video, played.Control);
                 Assert.Equal(4, heard.Index);
+
+                // The selection box has the size of its check image, and a click on it ticks it.
+                video.IsCanSelected = true;
+                Assert.Equal(new Size(15, 15), video.SelectedMsgBox.Size);
+                Click(Ui.Hit(video.SelectedMsgBox));
+                Assert.True(video.SelectedMsgBox.Checked);
 
                 var speaker = (DuiPictureBox)voice.BcVoiceItem.Controls[0];
                 voice.IsPlayVoice(true);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -9,6 +10,7 @@ using BelvoTia.IControl;
 using BelvoTia.IControl.DockControl;
 using BelvoTia.IControl.MacButton;
 using DSkin.Controls;
+using DSkin.DirectUI;
 using Xunit;
 
 namespace BelvoTia.Tests
@@ -68,7 +70,8 @@ namespace BelvoTia.Tests
 
         private static IEnumerable<T> Find<T>(Control root) where T : Control
         {
-            foreach (Control c in root.Controls)
+            // Dui elements list their children in the order they were added.
+            foreach (Control c in root is DuiBaseControl ? (IEnumerable)((DuiBaseControl)root).Controls : root.Controls)
             {
                 if (c is T)
                     yield return (T)c;

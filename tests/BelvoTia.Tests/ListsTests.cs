@@ -33,6 +33,24 @@ namespace BelvoTia.Tests
             Ui.Call(c, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, delta));
         }
 
+        /// <summary>Sends one wheel notch to the control as the window system does, as a message.</summary>
+        private static void Notch(Control c, int delta)
+        {
+            Message m = Message.Create(c.Handle, 0x020A, new IntPtr(delta << 16), IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+            Application.DoEvents();
+        }
+
+        /// <summary>Pixels dark enough to be text on white.</summary>
+        private static int Ink(Bitmap bmp)
+        {
+            int ink = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    ink += bmp.GetPixel(x, y).GetBrightness() < 0.6 ? 1 : 0;
+            return ink;
+        }
+
         private static BelvoTiaComboBoxEx DropDownButton(params string[] items)
         {
             return new BelvoTiaComboBoxEx { Items = items, Location = new Point(20, 20) };
@@ -60,6 +78,10 @@ namespace BelvoTia.Tests
                 Assert.Equal(new Point(corner.X - 8, corner.Y), popup.Location);
                 Assert.Equal(30 + 16 + 5 * 30, popup.Height);
                 Assert.Equal(box.Width + 16, popup.Width);
+                // The pop-up draws its own frame, so its list shows all five rows, in readable text.
+                Assert.Equal(5 * 30, list.Height);
+                using (Bitmap row = Ui.Snap(list.Items[2]))
+                    Assert.True(Ink(row) > 5, "the row's text shows on the white list");
                 Assert.Equal(8, list.Items.Count);
                 Assert.Equal("三", list.Items[2].Text);
                 Assert.Equal(60, list.Items[2].Top);
@@ -70,10 +92,13 @@ namespace BelvoTia.Tests
                 Assert.Equal(1, changed);
                 Assert.True(Ui.Pump(() => popup.IsDisposed));
 
-                Wheel(box, -120);
+                // One notch to the element that has the focus after the click steps once.
+                box.InnerDuiControl.Focus();
+                Notch(box.InnerDuiControl, -120);
                 Assert.Equal(3, box.SelectedIndex);
                 Assert.Equal("四", box.Text);
-                Wheel(box, 120);
+                Assert.Equal(2, changed);
+                Notch(box.InnerDuiControl, 120);
                 Assert.Equal("三", box.Text);
             }
         }
@@ -95,8 +120,13 @@ namespace BelvoTia.Tests
                 Type(text, "苹果");
                 Assert.Equal(new[] { true, false, true, false }, list.Items.Select(i => i.Visible).ToArray());
                 Assert.Equal(30 + 16 + 2 * 30, popup.Height);
+                Assert.Equal(2 * 30, list.Height);
                 // The hidden banana leaves no gap: the pie follows the first apple.
                 Assert.Equal(30, list.Items[2].Top);
+
+                Type(text, "派");
+                Assert.Equal(new[] { false, false, true, false }, list.Items.Select(i => i.Visible).ToArray());
+                Assert.Equal(30, list.Height);
 
                 Type(text, "x");
                 Assert.True(list.Items.All(i => !i.Visible));
@@ -197,6 +227,11 @@ namespace BelvoTia.Tests
                 Assert.Equal(1, seen);
                 Assert.Equal("item1", combo.Text);
                 Assert.True(Ui.Pump(() => !combo.ToolStripDropDown.Visible));
+
+                // A face that cannot be edited ignores typing.
+                combo.CanEdit = false;
+                Type(combo.InnerTextBox, "z");
+                Assert.Equal("item1", combo.Text);
             }
         }
 

@@ -54,6 +54,17 @@ namespace BelvoTia.Tests
             return until();
         }
 
+        /// <summary>The element that a click at the middle of the target lands on: the topmost visible one there.</summary>
+        public static Control Hit(Control target)
+        {
+            Point screen = target.PointToScreen(new Point(target.Width / 2, target.Height / 2));
+            Control c = target.FindForm();
+            for (Control child; (child = c.GetChildAtPoint(c.PointToClient(screen), GetChildAtPointSkip.Invisible)) != null; c = child)
+            {
+            }
+            return c;
+        }
+
         public static Bitmap Snap(Control c)
         {
             Bitmap bmp = new Bitmap(Math.Max(1, c.Width), Math.Max(1, c.Height));

@@ -23,7 +23,7 @@ namespace DSkin.Controls
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             Borders = new DuiBorders(this);
             DuiBackgroundRender = new DuiBackgroundRender(this);
-            InnerDuiControl = new DuiSurface();
+            InnerDuiControl = new DuiBaseControl();
             InnerDuiControl.Bounds = ClientRectangle;
             Controls.Add(InnerDuiControl);
         }
@@ -34,7 +34,7 @@ namespace DSkin.Controls
 
         /// <summary>The top-level elements of the hosted tree.</summary>
         [Browsable(false)]
-        public ControlCollection DUIControls
+        public DuiControlCollection DUIControls
         {
             get { return InnerDuiControl.Controls; }
         }
@@ -167,25 +167,6 @@ namespace DSkin.Controls
                 case DuiBaseControl.MouseKind.Wheel:
                     OnMouseWheel(e);
                     break;
-            }
-        }
-
-        /// <summary>
-        /// The root of the hosted tree. Its elements stack as DirectUI paints them: one added later
-        /// stands above those added before (WinForms puts a new child below its siblings, so each
-        /// is brought to the front), and they are laid out in the order they were added.
-        /// </summary>
-        private class DuiSurface : DuiBaseControl
-        {
-            internal override bool NewestFirst
-            {
-                get { return true; }
-            }
-
-            protected override void OnControlAdded(ControlEventArgs e)
-            {
-                e.Control.BringToFront();
-                base.OnControlAdded(e);
             }
         }
 

@@ -25,7 +25,6 @@ namespace DSkin.Controls
             RoundStyle = RoundStyle.All;
             ImageAlign = ContentAlignment.MiddleLeft;
             TextAlign = ContentAlignment.MiddleCenter;
-            ForeColor = Color.White;
             Size = new Size(100, 30);
         }
 
@@ -255,7 +254,7 @@ namespace DSkin.Controls
         }
 
         /// <summary>Dui elements, on a surface that covers the control below its ordinary child controls and lays them out in the order they were added.</summary>
-        public ControlCollection DUIControls
+        public DuiControlCollection DUIControls
         {
             get
             {

@@ -12,7 +12,7 @@ namespace DSkin.Controls
     /// <summary>
     /// A button whose click drops down a list of Dui items. Choosing an item selects it (before the
     /// item's own click handlers run), shows its text and closes the list. The face holds a text box
-    /// that edits Text (callers only read CanEdit, so the face is always editable).
+    /// that edits Text unless CanEdit is turned off.
     /// </summary>
     public class DSkinComboBox : DSkinButton
     {
@@ -107,10 +107,11 @@ namespace DSkin.Controls
         [Browsable(false)]
         public DuiBaseControl SelectedDuiControl { get; private set; }
 
-        /// <summary>Whether the face is an editable text box.</summary>
+        /// <summary>Whether the face is an editable text box (true unless a caller sets it).</summary>
         public bool CanEdit
         {
-            get { return true; }
+            get { return !textBox.ReadOnly; }
+            set { textBox.ReadOnly = !value; }
         }
 
         public bool IsDrawText { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the DSkin UI library (which cannot be had), written from this project's callers only.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -144,10 +145,21 @@ namespace DSkin.DirectUI
             base.SetVisibleCore(value);
         }
 
-        /// <summary>True where the children are held newest first, so the layout reads them backwards.</summary>
-        internal virtual bool NewestFirst
+        /// <summary>
+        /// The child elements in the order they were added, as DirectUI keeps them. WinForms holds
+        /// them newest first (each new one is brought to the front), so that, as DirectUI paints
+        /// them, one added later stands above those added before.
+        /// </summary>
+        [Browsable(false)]
+        public new DuiControlCollection Controls
         {
-            get { return false; }
+            get { return new DuiControlCollection(base.Controls); }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            e.Control.BringToFront();
+            base.OnControlAdded(e);
         }
 
         public override LayoutEngine LayoutEngine
@@ -273,6 +285,22 @@ namespace DSkin.DirectUI
         {
             base.OnMouseWheel(e);
             Route(MouseKind.Wheel, e);
+        }
+
+        /// <summary>
+        /// A wheel notch reaches the host once, through Route: the message is not handed on to the
+        /// parent window as Mono would do, which took it to the host a second time.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_MOUSEWHEEL = 0x020A;
+            if (m.Msg != WM_MOUSEWHEEL)
+            {
+                base.WndProc(ref m);
+                return;
+            }
+            Point p = PointToClient(Cursor.Position);
+            OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, (short)((long)m.WParam >> 16)));
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -500,6 +528,64 @@ namespace DSkin.DirectUI
         public DuiBaseControl Control { get; private set; }
     }
 
+    /// <summary>The children of an element in the order they were added (WinForms holds them newest first).</summary>
+    public class DuiControlCollection : IEnumerable
+    {
+        private readonly Control.ControlCollection controls;
+
+        internal DuiControlCollection(Control.ControlCollection controls)
+        {
+            this.controls = controls;
+        }
+
+        public int Count
+        {
+            get { return controls.Count; }
+        }
+
+        public Control this[int index]
+        {
+            get { return controls[controls.Count - 1 - index]; }
+        }
+
+        public void Add(Control value)
+        {
+            controls.Add(value);
+        }
+
+        public void AddRange(Control[] values)
+        {
+            foreach (Control value in values)
+            {
+                controls.Add(value);
+            }
+        }
+
+        public void Remove(Control value)
+        {
+            controls.Remove(value);
+        }
+
+        public void Clear()
+        {
+            controls.Clear();
+        }
+
+        public int IndexOf(Control value)
+        {
+            int index = controls.IndexOf(value);
+            return index < 0 ? -1 : controls.Count - 1 - index;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                yield return this[i];
+            }
+        }
+    }
+
     /// <summary>
     /// Lays out elements in the order they were added: docked ones with their Margin as the gap (a
     /// Fill element takes the space left so far and leaves it to those after it), the others where
@@ -516,10 +602,9 @@ namespace DSkin.DirectUI
             space = new Rectangle(space.X + parent.Padding.Left, space.Y + parent.Padding.Top,
                 space.Width - parent.Padding.Horizontal, space.Height - parent.Padding.Vertical);
             int count = parent.Controls.Count;
-            bool newestFirst = parent is DuiBaseControl && ((DuiBaseControl)parent).NewestFirst;
             for (int i = 0; i < count; i++)
             {
-                Control c = parent.Controls[newestFirst ? count - 1 - i : i];
+                Control c = parent.Controls[count - 1 - i];
                 if (!DuiBaseControl.OwnVisible(c) || c.Dock == DockStyle.None)
                 {
                     continue;

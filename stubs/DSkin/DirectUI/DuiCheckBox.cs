@@ -5,11 +5,17 @@ using System.Windows.Forms;
 
 namespace DSkin.DirectUI
 {
-    /// <summary>A check box element: a click toggles it; state images replace the drawn glyph when set.</summary>
+    /// <summary>
+    /// A check box element: a click toggles it; state images replace the drawn glyph when set. Until
+    /// its caller gives it a size, it takes the size of its check box and text, as DuiLabel does.
+    /// </summary>
     public class DuiCheckBox : DuiBaseControl
     {
         private CheckState checkState;
         private bool pressed;
+        private int checkRectWidth;
+        private int spaceBetweenCheckMarkAndText;
+        private bool sized, fitting;
 
         public DuiCheckBox()
         {
@@ -58,10 +64,10 @@ namespace DSkin.DirectUI
         public Color CheckRectBackColorPressed { get; set; }
         public Color CheckRectColor { get; set; }
         public Color CheckRectColorDisabled { get; set; }
-        public int CheckRectWidth { get; set; }
+        public int CheckRectWidth { get { return checkRectWidth; } set { checkRectWidth = value; Fit(); } }
         public int InnerPaddingWidth { get; set; }
         public int InnerRectInflate { get; set; }
-        public int SpaceBetweenCheckMarkAndText { get; set; }
+        public int SpaceBetweenCheckMarkAndText { get { return spaceBetweenCheckMarkAndText; } set { spaceBetweenCheckMarkAndText = value; Fit(); } }
         public Color TextColorDisabled { get; set; }
         public Image CheckedNormal { get; set; }
         public Image CheckedHover { get; set; }
@@ -69,6 +75,44 @@ namespace DSkin.DirectUI
         public Image UncheckedNormal { get; set; }
         public Image UncheckedHover { get; set; }
         public Image UncheckedPressed { get; set; }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (string.IsNullOrEmpty(Text))
+            {
+                return new Size(checkRectWidth, checkRectWidth);
+            }
+            Size text = DuiPaint.Measure(Text, Font);
+            return new Size(checkRectWidth + spaceBetweenCheckMarkAndText + text.Width, Math.Max(checkRectWidth, text.Height));
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            sized |= !fitting && (specified & BoundsSpecified.Size) != 0;
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            Fit();
+            base.OnTextChanged(e);
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            Fit();
+            base.OnFontChanged(e);
+        }
+
+        private void Fit()
+        {
+            if (!sized)
+            {
+                fitting = true;
+                Size = GetPreferredSize(Size.Empty);
+                fitting = false;
+            }
+        }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {

@@ -68,6 +68,25 @@ namespace DSkin.Forms
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public DSkinFormSystemButton NormalBox { get; private set; }
 
+        /// <summary>A DSkin form draws its own frame, so it stays borderless whatever border style is set.</summary>
+        public new FormBorderStyle FormBorderStyle
+        {
+            get { return base.FormBorderStyle; }
+            set { base.FormBorderStyle = FormBorderStyle.None; }
+        }
+
+        /// <summary>Without the dialog frame that Mono gives a window that shows no icon.</summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                const int WS_EX_DLGMODALFRAME = 0x1;
+                CreateParams cp = base.CreateParams;
+                cp.ExStyle &= ~WS_EX_DLGMODALFRAME;
+                return cp;
+            }
+        }
+
         /// <summary>Height of the drawn caption; the content starts below it.</summary>
         public int CaptionHeight
         {
@@ -81,7 +100,8 @@ namespace DSkin.Forms
             get
             {
                 Size c = ClientSize;
-                return new Rectangle(Edge, captionHeight, c.Width - 2 * Edge, c.Height - captionHeight - Edge);
+                Padding p = Padding;
+                return new Rectangle(Edge + p.Left, captionHeight + p.Top, c.Width - 2 * Edge - p.Horizontal, c.Height - captionHeight - Edge - p.Vertical);
             }
         }
 
