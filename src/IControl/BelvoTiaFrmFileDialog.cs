@@ -149,10 +149,10 @@ namespace BelvoTia.IControl
             //开启线程更新界面,防止界面当文件个数很多时会出现假死状态
             Thread thread = new Thread(() =>
                 {
-                    // The worker thread only hands control back through Invoke, so the
+                    // The worker thread only hands control back through BeginInvoke, so the
                     // parameterless ListUpdate, and every control it touches, runs on the UI
-                    // thread, and the worker waits until it returns.
-                    this.Invoke(new MethodInvoker(ListUpdate));
+                    // thread, and the worker does not wait for it.
+                    this.BeginInvoke(new MethodInvoker(ListUpdate));
                 });
             thread.Start();
         }
@@ -370,10 +370,10 @@ namespace BelvoTia.IControl
                     select = this.FullPath;
                     try
                     {
-                        // For example, "D:\a\b" goes to "D:\a". Both "D:\a" and the root "D:\"
-                        // have the last backslash at index 2, so they go to the drive overview, as
-                        // does the sentinel, which has none.
-                        int lastStr = this.FullPath.LastIndexOf("\\");
+                        // For example, "D:\a\b" goes to "D:\a" and "/tmp/a" to "/tmp". Both "D:\a"
+                        // and the root "D:\" have the last separator at index 2, and "/" has it at
+                        // 0, so they go to the drive overview, as does the sentinel, which has none.
+                        int lastStr = this.FullPath.LastIndexOfAny(new[] { '\\', '/' });
                         if (lastStr > 2)
                         {
                             select = this.FullPath.Substring(0, lastStr);

@@ -16,9 +16,10 @@ namespace BelvoTia.Tests
     public class FileDialogTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), "fd_" + Guid.NewGuid().ToString("N"));
+        private readonly string desktop = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
         private readonly BelvoTiaFrmFileDialog dialog;
 
-        /// <summary>root: Docs/inner.txt, lib.dll (1536 B), notes.txt (5 B), and the hidden .cache/ and .secret.</summary>
+        /// <summary>root: Docs/inner.txt, lib.dll (1536 B), notes.txt (5 B), and the hidden .cache/ and .secret; Docs is the Desktop.</summary>
         public FileDialogTests()
         {
             Directory.CreateDirectory(Path.Combine(root, "Docs"));
@@ -27,6 +28,8 @@ namespace BelvoTia.Tests
             File.WriteAllBytes(Path.Combine(root, "lib.dll"), new byte[1536]);
             File.WriteAllText(Path.Combine(root, "notes.txt"), "hello");
             File.WriteAllText(Path.Combine(root, ".secret"), "");
+            // Mono takes the Desktop folder from XDG_DESKTOP_DIR.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(root, "Docs"));
             Cursor.Position = new Point(0, 0);
             dialog = new BelvoTiaFrmFileDialog { StartPosition = FormStartPosition.Manual, Location = new Point(200, 200) };
             dialog.Show();
@@ -38,6 +41,7 @@ namespace BelvoTia.Tests
             // Each listing is handed back to the UI thread by a worker thread: let the last one land.
             Ui.Pump(() => false, 200);
             dialog.Dispose();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             Directory.Delete(root, true);
         }
 
@@ -46,6 +50,11 @@ namespace BelvoTia.Tests
         {
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), dialog.FullPath);
             Assert.Equal(dialog.FullPath, Field<DSkinTextBox>("TxtPath").Text);
+            // The first listing, started from Load, is built on the UI thread and takes a click on a file.
+            Assert.True(Ui.Pump(() => Names().SequenceEqual(new[] { "上一层", "inner.txt" })));
+            Assert.DoesNotContain(Grid.InnerListBox.Items, v => v.InvokeRequired);
+            Click(Row("inner.txt"), false);
+            Assert.Equal("inner.txt", Field<DSkinTextBox>("TxtFilePath").Text);
 
             Enter("TxtPath", root);
             Assert.True(Ui.Pump(() => Names().Contains("notes.txt")));
@@ -75,6 +84,10 @@ namespace BelvoTia.Tests
             Click(Row("Docs"), true);
             Assert.True(Ui.Pump(() => Names().SequenceEqual(new[] { "上一层", "inner.txt" })));
             Assert.Equal(Path.Combine(root, "Docs"), dialog.FullPath);
+            // The listing's paths have "/" here: 上一层 still shows the parent.
+            Click(Grid.Rows[0], true);
+            Assert.True(Ui.Pump(() => Names().Contains("notes.txt")));
+            Assert.Equal(root, dialog.FullPath);
 
             Ui.Call(Field<DSkinButton>("dSkinButton1"), "OnClick", EventArgs.Empty);
             Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
@@ -106,7 +119,7 @@ namespace BelvoTia.Tests
             Assert.True(Ui.Pump(() => !overview.Visible && Grid.Rows.Count > 0));
             Assert.Equal(first.Name, dialog.FullPath);
 
-            // Up from a path without a deeper backslash, or Enter in an empty path box, is the overview again.
+            // Up from a path without a deeper separator, or Enter in an empty path box, is the overview again.
             Click(Grid.Rows[0], true);
             Assert.True(Ui.Pump(() => overview.Visible));
             Assert.Equal(ready.Length, overview.DUIControls.Count);
