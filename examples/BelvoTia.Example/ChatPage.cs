@@ -47,9 +47,9 @@ namespace BelvoTia.Example
                 send.ClearContent();
             };
             send.InsertText("在这里输入，然后点“发送”");
-            for (int i = 0; i < 2; i++)
+            foreach (string name in new[] { "小张", "小李" })
             {
-                ContactsItem contact = new ContactsItem(new DUserInfo());
+                ContactsItem contact = new ContactsItem(new DUserInfo { MarkName = name });
                 contact.CloseClick += (s, e) => contacts.Items.Remove((ContactsItem)s);
                 contacts.Items.Add(contact);
             }

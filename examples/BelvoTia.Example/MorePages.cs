@@ -57,7 +57,7 @@ namespace BelvoTia.Example
             string folder = Path.Combine(Path.GetTempPath(), "BelvoTiaExample");
             Directory.CreateDirectory(folder);
 
-            BelvoTiaMacMenu dock = new BelvoTiaMacMenu { Location = new Point(10, 10), Size = new Size(560, 180) };
+            BelvoTiaMacMenu dock = new BelvoTiaMacMenu { Location = new Point(10, 10), Size = new Size(560, 340) };
             Color[] colors = { Color.OrangeRed, Color.SeaGreen, Color.SteelBlue, Color.Goldenrod };
             for (int i = 0; i < colors.Length; i++)
             {
@@ -79,23 +79,23 @@ namespace BelvoTia.Example
             dock.ItemClick += (s, e) => say("Dock: " + e.Index);
             dock.TwoMenuItemClick += (s, e) => say("文件夹项: " + e.Index);
 
-            BelvoTiaPictureBox slides = new BelvoTiaPictureBox { Location = new Point(10, 200), Size = new Size(200, 150), EffectType = BelvoTiaPictureBox.AnimationTypesEx.FadeinFadeoutEffect };
+            BelvoTiaPictureBox slides = new BelvoTiaPictureBox { Location = new Point(10, 360), Size = new Size(200, 150), EffectType = BelvoTiaPictureBox.AnimationTypesEx.FadeinFadeoutEffect };
             slides.EffectImages.Add(Fill(200, 150, Color.CornflowerBlue));
             slides.EffectImages.Add(Fill(200, 150, Color.Coral));
             slides.Image = slides.EffectImages[1];
-            Button next = new Button { Text = "下一张", Location = new Point(10, 355), Size = new Size(100, 28) };
+            Button next = new Button { Text = "下一张", Location = new Point(10, 515), Size = new Size(100, 28) };
             next.Click += (s, e) => slides.StartEffect();
 
-            BelvoTiaImageCropper cropper = new BelvoTiaImageCropper { Location = new Point(230, 200), Size = new Size(200, 200) };
+            BelvoTiaImageCropper cropper = new BelvoTiaImageCropper { Location = new Point(230, 360), Size = new Size(200, 200) };
             cropper.ImgPath = Picture(folder, "photo.png", 300, 300, Color.DarkKhaki);
             cropper.OnSelectedImage += img => say("裁剪: " + img.Width + "x" + img.Height);
 
-            BelvoTiaDockPanel host = new BelvoTiaDockPanel { Location = new Point(450, 200), Size = new Size(330, 220), BorderStyle = BorderStyle.FixedSingle };
+            BelvoTiaDockPanel host = new BelvoTiaDockPanel { Location = new Point(450, 360), Size = new Size(330, 220), BorderStyle = BorderStyle.FixedSingle };
             BelvoTiaDockPanel content = new BelvoTiaDockPanel();
             content.Controls.Add(new Label { Text = "拖动标题栏使窗口浮动或停靠", Dock = DockStyle.Fill, ForeColor = Color.White });
-            Button floatButton = new Button { Text = "停靠窗口", Location = new Point(450, 425), Size = new Size(100, 28) };
+            Button floatButton = new Button { Text = "停靠窗口", Location = new Point(450, 585), Size = new Size(100, 28) };
             floatButton.Click += (s, e) => new FrmDockContentBase(host) { ContentDockPanel = content, Text = "停靠内容", Size = new Size(300, 200) }.Show();
-            ImeBox ime = new ImeBox { Location = new Point(10, 430), Size = new Size(420, 40) };
+            ImeBox ime = new ImeBox { Location = new Point(10, 590), Size = new Size(420, 40) };
             page.Controls.AddRange(new Control[] { dock, slides, next, cropper, host, floatButton, ime });
             return page;
         }

@@ -5,5 +5,9 @@ namespace BelvoTia.ICommon
     /// </summary>
     public class DUserInfo
     {
+        /// <summary>
+        /// 备注名
+        /// </summary>
+        public string MarkName { get; set; }
     }
 }

@@ -96,6 +96,7 @@ namespace BelvoTia.IControl
                 SetLocation();
 
             };
+            SetDataTimeInfo();
         }
 
         private void SetLocation()
@@ -365,6 +366,10 @@ namespace BelvoTia.IControl
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                toolStripDropDown.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -24,6 +24,7 @@ namespace BelvoTia.IControl
             this.TxtBox1.TextChanged += TxtBox1_TextChanged;
             this.TxtBox1.ForeColor = _foreColor;
             this.TxtBox1.Font = _font;
+            TxtWater.ForeColor = _waterTextColor;
         }
 
         /// <summary>

@@ -19,13 +19,14 @@ namespace BelvoTia.IControl {
         private Color _itemSelectBackColor = Color.FromArgb(255, 252, 240, 193);
 
         /// <summary>
-        /// Builds the entry for one contact. ui is stored as given, without a null check, and
-        /// HeadSizeChanged then sets the final layout.
+        /// Builds the entry for one contact and shows its MarkName. ui is read without a null check,
+        /// and HeadSizeChanged then sets the final layout.
         /// </summary>
         public ContactsItem(DUserInfo ui) {
             InitializeComponent();
 
             this.UserInfo = ui;
+            LblMarkName.Text = ui.MarkName;
 
             //初始化界面元素
 

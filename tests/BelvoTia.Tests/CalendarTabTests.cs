@@ -334,6 +334,11 @@ namespace BelvoTia.Tests
                 Assert.Equal(new DateTime(2021, 3, 15), picker.DateTime.Date);
                 Assert.Equal(1, changes);
                 Assert.Same(picker.DateTimePicker, sender);
+
+                // Disposing the form disposes the picker, its drop-down and the calendar in it.
+                form.Dispose();
+                Assert.True(drop.IsDisposed);
+                Assert.True(Field<BelvoTiaDateTimeChoser>(picker, "_dateTimeChoser").IsDisposed);
             }
         }
 
@@ -343,6 +348,7 @@ namespace BelvoTia.Tests
             using (Form form = NewForm())
             {
                 BelvoTiaDateTimePicker picker = NewPicker(form);
+                Assert.Equal(picker.DateTime.ToString("HH:mm:ss"), picker.Text);
                 DateTime value = new DateTime(2022, 11, 5, 8, 7, 6);
                 picker.DateTime = value;
                 Assert.Equal("08:07:06", picker.Text);

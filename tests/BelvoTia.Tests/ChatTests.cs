@@ -61,13 +61,14 @@ namespace BelvoTia.Tests
         [Fact]
         public void ContactRowShowsCloseOnHoverRaisesCloseClickAndHasASmallLayout()
         {
-            var item = new ContactsItem(new DUserInfo());
+            var item = new ContactsItem(new DUserInfo { MarkName = "Ann" });
             var list = new DSkinListBox { Size = new Size(330, 300) };
             list.Items.Add(item);
             using (var form = Ui.Show(list))
             {
                 var close = (DuiButton)item.Controls[2];
                 Assert.NotNull(item.HeadPicControl.BackgroundImage);
+                Assert.Equal("Ann", item.Controls[1].Text);
                 Assert.False(close.Visible);
 
                 Ui.Call(item, "OnMouseEnter", EventArgs.Empty);

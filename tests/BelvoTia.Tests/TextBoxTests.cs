@@ -110,8 +110,12 @@ namespace BelvoTia.Tests
         public void SearchBoxShowsItsHintOnlyWhileEmptyAndRaisesTextChanged()
         {
             var search = new BelvoTiaTextBoxEx { Location = new Point(10, 10), WaterText = "搜索功能关键词", WaterTextColor = Color.Gray };
-            using (Ui.Show(search))
+            var plain = new BelvoTiaTextBoxEx { Location = new Point(10, 80), WaterText = "搜索功能关键词" };
+            using (Ui.Show(search, plain))
             {
+                // Without WaterTextColor set, the hint shows at once in the default grey.
+                Assert.Equal(Color.Gray, Field<BelvoTiaLabel>(plain, "TxtWater").ForeColor);
+                Assert.False(Plain(plain, new Rectangle(0, 0, plain.Width, plain.Height)));
                 var box = Field<DuiTextBox>(search, "TxtBox1");
                 var hint = Field<BelvoTiaLabel>(search, "TxtWater");
                 int changed = 0;
