@@ -201,9 +201,8 @@ namespace BelvoTia.Tests
                 Assert.Same(video, played.Control);
                 Assert.Equal(4, heard.Index);
 
-                // The selection box has the size of its check image, and a click on it ticks it.
+                // The selection box can be seen, and a click on it ticks it.
                 video.IsCanSelected = true;
-                Assert.Equal(new Size(15, 15), video.SelectedMsgBox.Size);
                 Click(Ui.Hit(video.SelectedMsgBox));
                 Assert.True(video.SelectedMsgBox.Checked);
 

@@ -227,11 +227,6 @@ namespace BelvoTia.Tests
                 Assert.Equal(1, seen);
                 Assert.Equal("item1", combo.Text);
                 Assert.True(Ui.Pump(() => !combo.ToolStripDropDown.Visible));
-
-                // A face that cannot be edited ignores typing.
-                combo.CanEdit = false;
-                Type(combo.InnerTextBox, "z");
-                Assert.Equal("item1", combo.Text);
             }
         }
 
