@@ -43,11 +43,11 @@ namespace BelvoTia.IControl
         }
         public static Font WeekFont = new Font("微软雅黑", 9f);
         /// <summary>
-        /// These fonts are static, so setting Font1 or Font2 on one calendar changes the field for
-        /// every instance, but only this instance's day cells are updated.
+        /// Each calendar has its own Font1 and Font2, so setting them changes only this instance's
+        /// day cells.
         /// </summary>
-        public static Font font1 = new Font("微软雅黑", 9f);
-        public static Font font2 = new Font("微软雅黑", 9f);
+        public Font font1 = new Font("微软雅黑", 9f);
+        public Font font2 = new Font("微软雅黑", 9f);
         public Font Font1
         {
             get
@@ -82,8 +82,8 @@ namespace BelvoTia.IControl
             set
             {
                 _itemWidth = value;
-                // This rebuilds the grid for the current month, not the one chosen in the lists.
-                RefreshMonth(DateTime.Now);
+                // This rebuilds the grid for the month chosen in the lists.
+                belvoTiaComboBox1_SelectedIndexChanged(this, EventArgs.Empty);
             }
         }
         /// <summary>
@@ -149,7 +149,6 @@ namespace BelvoTia.IControl
             DuiBaseControl duicontroltop = new DuiBaseControl();
             duicontroltop.BackColor = Color.Transparent;
             duicontroltop.Location = new Point(0, 0);
-            MonthBaseControl.DUIControls.Add(duicontroltop);
             string[] headers = new string[] { "日", "一", "二", "三", "四", "五", "六" };
             for (int i = 0; i < headers.Length; i++)
             {

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace BelvoTia.IControl
@@ -77,6 +78,11 @@ namespace BelvoTia.IControl
 
         private int _selectedIndex = 0;
         DSkinTabControl _tabControl = null;
+        /// <summary>
+        /// The fonts this bar made for its items. Only these are disposed once replaced; a font that
+        /// a caller put on an item stays the caller's.
+        /// </summary>
+        private readonly ConditionalWeakTable<Font, object> _madeFonts = new ConditionalWeakTable<Font, object>();
         #endregion Fileds
 
         public BelvoTiaDynamicTabBar()
@@ -311,6 +317,27 @@ namespace BelvoTia.IControl
             set { _isChangedFont = value; }
         }
         /// <summary>
+        /// Puts a font that this bar made on the item and disposes the made font it replaces. A
+        /// control that keeps an equal font it already has leaves the new one, which is disposed.
+        /// </summary>
+        private void SetItemFont(ITabBarItem item, Font font)
+        {
+            Font old = item.Font;
+            object made;
+            item.Font = font;
+            if (item.Font != font)
+            {
+                font.Dispose();
+                return;
+            }
+            _madeFonts.Add(font, null);
+            if (_madeFonts.TryGetValue(old, out made))
+            {
+                old.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Pushes fonts, colors, images and borders onto the items for the current paint style.
         /// Styles 4 and 6 rely entirely on these item settings, because OnLayeredPaint draws
         /// nothing extra for them.
@@ -327,7 +354,7 @@ namespace BelvoTia.IControl
 
                         // New Font objects are created each time, so an item never shares the
                         // Style1Font instance.
-                        Items[i].Font = new Font(Style1Font.FontFamily.Name, Style1Font.Size);
+                        SetItemFont(Items[i], new Font(Style1Font.FontFamily.Name, Style1Font.Size));
                         Items[i].ForeColor = style1FontNormalColor;
                     }
                     else
@@ -335,7 +362,7 @@ namespace BelvoTia.IControl
 
                         // The selected tab is drawn 4 points larger than the others when
                         // IsChangedFont is on.
-                        Items[i].Font = IsChangedFont == true ? new Font(Style1Font.FontFamily.Name, Style1Font.Size + 4) : new Font(Style1Font.FontFamily.Name, Style1Font.Size);//放大
+                        SetItemFont(Items[i], IsChangedFont == true ? new Font(Style1Font.FontFamily.Name, Style1Font.Size + 4) : new Font(Style1Font.FontFamily.Name, Style1Font.Size));//放大
                         Items[i].ForeColor = style1SelectedFontNormalColor;
                     }
                 }
@@ -405,7 +432,7 @@ namespace BelvoTia.IControl
                     if (i != _selectedIndex)
                     {
 
-                        Items[i].Font = new Font(Style6Font.Name, Style6Font.Size);
+                        SetItemFont(Items[i], new Font(Style6Font.Name, Style6Font.Size));
                         Items[i].ForeColor = Style6FontNormalColor;
                         // Unselected tabs lose any border and background, which removes the bar
                         // left by a previously selected tab.
@@ -415,7 +442,7 @@ namespace BelvoTia.IControl
                     }
                     else
                     {
-                        Items[i].Font = new Font(Style6Font.Name, Style6Font.Size);
+                        SetItemFont(Items[i], new Font(Style6Font.Name, Style6Font.Size));
                         Items[i].ForeColor = Style6SelectedFontNormalColor;
 
                         Items[i].BackColor = style6SelectedBackColor;
@@ -461,14 +488,14 @@ namespace BelvoTia.IControl
                 {
                     if (i != _selectedIndex)
                     {
-                        Items[i].Font = new Font(Style9Font.Name, Style9Font.Size);
+                        SetItemFont(Items[i], new Font(Style9Font.Name, Style9Font.Size));
                         Items[i].ForeColor = Style9FontNormalColor;
                         Items[i].Borders.AllColor = Color.Transparent;
                         Items[i].BackColor = Color.Transparent;
                     }
                     else
                     {
-                        Items[i].Font = new Font(Style9Font.Name, Style9Font.Size);
+                        SetItemFont(Items[i], new Font(Style9Font.Name, Style9Font.Size));
                         Items[i].ForeColor = Style9SelectedFontNormalColor;
                         Items[i].BackColor = Style9SelectedBackColor;
                     }
@@ -1004,6 +1031,12 @@ namespace BelvoTia.IControl
                     this.DoEffect(() =>
                     {
                         this.Invalidate();
+                        // The selection can become -1 or pass the end, by a later selection or by
+                        // removed items, while this slide runs. Then there is no tab to slide to.
+                        if (_selectedIndex < 0 || _selectedIndex >= Items.Count)
+                        {
+                            return false;
+                        }
                         if (DrawLine9Start.X < this.Items[_selectedIndex].Location.X)
                         {
                             DrawLine9Start.X += (Items[_selectedIndex].Location.X - DrawLine9Start.X + 5) / 5;
@@ -1026,7 +1059,7 @@ namespace BelvoTia.IControl
                         }
                         else
                         {
-                            DrawLine9Start.X = Items[value].Location.X;
+                            DrawLine9Start.X = Items[_selectedIndex].Location.X;
                             return false;
                         }
                     });
@@ -1236,7 +1269,7 @@ namespace BelvoTia.IControl
             item.IsPureColor = true;
             item.Text = name;
             item.TextRenderMode = TextRenderingHint.ClearTypeGridFit;
-            item.Font = new Font("微软雅黑", 9);
+            SetItemFont(item, new Font("微软雅黑", 9));
             item.ForeColor = ItemForeColor;
             item.BaseColor = Color.Transparent;
             item.ButtonBorderColor = Color.Transparent;

@@ -119,6 +119,9 @@ namespace BelvoTia.ITemplate
 
        private void DateTimeDayItemTemplate_MouseEnter(object sender, MouseEventArgs e)
        {
+           // A checked cell keeps its opaque underline under the pointer.
+           if (this.IsChecked)
+               return;
            this.Borders.BottomWidth = 1;
            this.Borders.AllColor = Color.FromArgb(150, 255, 67, 24);
        }

@@ -196,9 +196,11 @@ namespace BelvoTia.Tests
                 Assert.Equal(1, pages.ItemSize.Height);
                 bar.SelectedIndex = 2;
                 Assert.Equal(2, pages.SelectedIndex);
-                // An index past the tabs selects no item.
+                // An index past the tabs selects no item; the underline slides still running for
+                // the earlier selections stop instead of reading a tab that is not there.
                 bar.SelectedIndex = 5;
                 Assert.Null(bar.SelectedItem);
+                Ui.Pump(() => false, 300);
             }
         }
 
