@@ -190,9 +190,19 @@ namespace BelvoTia.IControl
                 DirectoryInfo df = new DirectoryInfo(path);
                 DirectoryInfo[] di = new DirectoryInfo[0];
                 FileInfo[] fis = new FileInfo[0];
-                di = df.GetDirectories();
-                //获取目录下的所有文件
-                fis = df.GetFiles();
+                try
+                {
+                    di = df.GetDirectories();
+                    //获取目录下的所有文件
+                    fis = df.GetFiles();
+                }
+                catch (Exception ex)
+                {
+                    // A folder that cannot be read, e.g. another user's, is reported and the
+                    // listing shown before it stays.
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 this.dSkinGridList1.Rows.Clear();
                 DSkinGridListRow r = new DSkinGridListRow();
                 // Real rows carry full paths as tags, so this tag never collides with a folder and

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BelvoTia.IControl;
 using DSkin.Controls;
@@ -148,6 +149,50 @@ namespace BelvoTia.Tests
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.Equal(Path.Combine(root, "notes.txt"), dialog.FullName);
             Assert.Equal("notes.txt", Field<DSkinTextBox>("TxtFilePath").Text);
+        }
+
+        [DllImport("libc")]
+        private static extern int chmod(string path, int mode);
+
+        /// <summary>Sets this thread's file-system user; for root that also drops the right to read every folder.</summary>
+        [DllImport("libc")]
+        private static extern int setfsuid(int uid);
+
+        [Fact]
+        public void AFolderThatCannotBeReadIsReportedAndTheListingStays()
+        {
+            string locked = Path.Combine(root, "Locked");
+            Directory.CreateDirectory(locked);
+            chmod(locked, 0);
+            dialog.OpenPath(root);
+            Assert.True(Ui.Pump(() => Names().Contains("Locked")));
+            // Mono's message box is a MessageBoxForm keeping its text in msgbox_text.
+            string shown = null;
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                    box.Close();
+                }
+            };
+            closer.Start();
+            // The listing runs on this thread, here as the user nobody.
+            int user = setfsuid(65534);
+            try
+            {
+                Click(Row("Locked"), true);
+                Assert.True(Ui.Pump(() => shown != null));
+            }
+            finally
+            {
+                setfsuid(user);
+                closer.Dispose();
+                chmod(locked, 448); // 0700, so that Dispose can delete it
+            }
+            Assert.Contains(locked, shown);
+            Assert.Contains("notes.txt", Names());
         }
 
         [Fact]
