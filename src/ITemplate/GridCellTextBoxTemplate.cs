@@ -60,9 +60,11 @@ namespace BelvoTia.ITemplate
             {
                 try
                 {
-                    if (this.DSkinGridListCell.Value.ToString() != DTxtBox.Text)
+                    // A null value shows as an empty string rather than failing on ToString.
+                    string text = this.DSkinGridListCell.Value == null ? "" : this.DSkinGridListCell.Value.ToString();
+                    if (text != DTxtBox.Text)
                     {
-                        DTxtBox.Text = this.DSkinGridListCell.Value.ToString();
+                        DTxtBox.Text = text;
                         this.ToolTip = DTxtBox.Text;
                     }
                 }
@@ -75,7 +77,7 @@ namespace BelvoTia.ITemplate
             {
                 try
                 {
-                    if (this.DSkinGridListCell.Value.ToString() != DTxtBox.Text)
+                    if ((this.DSkinGridListCell.Value == null ? "" : this.DSkinGridListCell.Value.ToString()) != DTxtBox.Text)
                     {
                         this.DSkinGridListCell.Value = DTxtBox.Text;
 
@@ -104,8 +106,8 @@ namespace BelvoTia.ITemplate
             DTxtBox.Width = Width - 10;
             DTxtBox.Left = (Width - DTxtBox.Width) / 2;
             DTxtBox.Top = (Height - DTxtBox.Height) / 2;
+            DTxtBox.Text = Value == null ? "" : Value.ToString();
             ToolTip = DTxtBox.Text;
-            DTxtBox.Text = Value.ToString();
             // Baseline used to decide whether an edit actually changed the text.
             oldText = DTxtBox.Text;
             DTxtBox.Font = this.Font;

@@ -106,6 +106,34 @@ namespace BelvoTia.Tests
         }
 
         [Fact]
+        public void ACellWithoutAValueLoadsEmptyAndTakesTypedText()
+        {
+            Form form;
+            var grid = Grid(0, out form);
+            using (form)
+            {
+                var people = People(2);
+                people[0].Name = null;
+                GridListUnit.SetGridListData1(grid, people, Columns());
+                Assert.Equal(2, grid.InnerListBox.Items.Count);
+                DSkinGridListCell cell = grid.Rows[0].Cells[0];
+                var text = (GridCellTextBoxTemplate)cell.CellControl;
+                Assert.Equal("", text.CellTextBox.Text);
+
+                var changed = new List<string>();
+                grid.CellValueChanged += (s, e) => changed.Add(e.rowIndex + "," + e.cellIndex);
+                Click(text);
+                Click(text);
+                Assert.True(Ui.Pump(() => text.CellTextBox.Focused));
+                Ui.Call(text.CellTextBox, "OnKeyPress", new KeyPressEventArgs('x'));
+                Assert.Equal("x", cell.Value);
+                Assert.Equal(new[] { "0,0" }, changed);
+                cell.Value = null;
+                Assert.Equal("", text.CellTextBox.Text);
+            }
+        }
+
+        [Fact]
         public void OldFillAndCreatColumnShowPlainCellsWithoutLayoutCall()
         {
             using (var grid = new DSkinGridList { Size = new Size(300, 200) })

@@ -397,7 +397,7 @@ namespace DSkin.Controls
                     control.Location = new Point(leftposition + size.Width - control.Width - 2, (size.Height - control.Height) / 2);
                     if (control is DuiTextBox)
                     {
-                        (control as DuiTextBox).TextAlign = HorizontalAlignment.Left;
+                        (control as DuiTextBox).TextAlign = HorizontalAlignment.Right;
                     }
                     break;
                 case DockStyle.Bottom:
