@@ -110,9 +110,10 @@ namespace BelvoTia.IControl
                             if (Items[i].Text.Contains(Text))
                             {
                                 // Scroll position is a fraction of the list: item 3 of 10 gives
-                                // 0.3. The loop does not stop at a match, so the last matching
-                                // item sets the final position.
+                                // 0.3. The loop stops at the first match, the item that the paint
+                                // handler shades.
                                 InnerListBox.Value = i * 1.0 / Items.Count;
+                                break;
                             }
 
                         }
@@ -174,8 +175,9 @@ namespace BelvoTia.IControl
             if (!this.Enabled)
             {
                 using (Brush brush = new SolidBrush(Color.FromArgb(100, Color.Silver)))
+                using (System.Drawing.Drawing2D.GraphicsPath path = GraphicsPathHelper.CreatePath(this.ClientRectangle, DuiBackgroundRender.Radius, this.RoundStyle, true))
                 {
-                    e.Graphics.FillPath(brush, GraphicsPathHelper.CreatePath(this.ClientRectangle, DuiBackgroundRender.Radius, this.RoundStyle, true));
+                    e.Graphics.FillPath(brush, path);
                 }
             }
 

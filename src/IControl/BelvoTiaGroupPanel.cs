@@ -240,14 +240,16 @@ namespace BelvoTia.IControl
             System.Drawing.Brush brush = new LinearGradientBrush(new System.Drawing.Point(IsShadow ? ShadowWidth : 1, IsShadow ? ShadowWidth : 1), new System.Drawing.Point(IsShadow ? ShadowWidth : 1, _titleHeight + (IsShadow ? ShadowWidth : 1)),
                 _titleStartColor, _titleEndColor);
             System.Drawing.Brush fontBrush = new SolidBrush(_titleColor);
+            Pen pen = new Pen(_titleBootonColor, 1);
             e.Graphics.FillRectangle(brush, IsShadow ? ShadowWidth : 1, IsShadow ? ShadowWidth : 1, this.Width - (IsShadow ? ShadowWidth * 2 : 2), _titleHeight);
-            e.Graphics.DrawLine(new Pen(_titleBootonColor, 1), new System.Drawing.Point(IsShadow ? ShadowWidth : 1, _titleHeight + (IsShadow ? ShadowWidth : 1)), new System.Drawing.Point(this.Width - (IsShadow ? ShadowWidth : 1) - 1, _titleHeight + (IsShadow ? ShadowWidth : 1)));
+            e.Graphics.DrawLine(pen, new System.Drawing.Point(IsShadow ? ShadowWidth : 1, _titleHeight + (IsShadow ? ShadowWidth : 1)), new System.Drawing.Point(this.Width - (IsShadow ? ShadowWidth : 1) - 1, _titleHeight + (IsShadow ? ShadowWidth : 1)));
             e.Graphics.TextRenderingHint = _textRenderingHint;
             // The title text uses no 1 px inset when unshadowed; only TitleOffPoint places it, (2,
             // 5) by default.
             e.Graphics.DrawString(_titleName, _titleFont, fontBrush, (IsShadow ? ShadowWidth : 0) + _offPoint.X, (IsShadow ? ShadowWidth : 0) + _offPoint.Y);
             brush.Dispose();
             fontBrush.Dispose();
+            pen.Dispose();
             base.OnLayeredPaint(e);
         }
         protected override void Dispose(bool disposing)

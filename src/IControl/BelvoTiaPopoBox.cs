@@ -40,19 +40,19 @@ namespace BelvoTia.IControl
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
             //透明度20阴影
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(20, 90, 130, 150)), 0, 5, this.Width - 1, this.Height - 6);
+            using (Pen pen = new Pen(Color.FromArgb(20, 90, 130, 150))) e.Graphics.DrawRectangle(pen, 0, 5, this.Width - 1, this.Height - 6);
             //透明度60阴影
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(60, 90, 130, 150)), 1, 6, this.Width - 3, this.Height - 8);
+            using (Pen pen = new Pen(Color.FromArgb(60, 90, 130, 150))) e.Graphics.DrawRectangle(pen, 1, 6, this.Width - 3, this.Height - 8);
             //透明度90阴影
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(90, 130, 150)), 2, 7, this.Width - 5, this.Height - 10);
+            using (Pen pen = new Pen(Color.FromArgb(90, 90, 130, 150))) e.Graphics.DrawRectangle(pen, 2, 7, this.Width - 5, this.Height - 10);
 
             //壹
             //透明度20
-            e.Graphics.DrawLines(new Pen(Color.FromArgb(20, 90, 130, 150)), new Point[] { new Point(this.Width / 2 - 5, 5), new Point(this.Width / 2, 0), new Point(this.Width / 2 + 5, 5) });
+            using (Pen pen = new Pen(Color.FromArgb(20, 90, 130, 150))) e.Graphics.DrawLines(pen, new Point[] { new Point(this.Width / 2 - 5, 5), new Point(this.Width / 2, 0), new Point(this.Width / 2 + 5, 5) });
             //透明度60
-            e.Graphics.DrawLines(new Pen(Color.FromArgb(60, 90, 130, 150)), new Point[] { new Point(this.Width / 2 - 5, 6), new Point(this.Width / 2, 1), new Point(this.Width / 2 + 5, 6) });
+            using (Pen pen = new Pen(Color.FromArgb(60, 90, 130, 150))) e.Graphics.DrawLines(pen, new Point[] { new Point(this.Width / 2 - 5, 6), new Point(this.Width / 2, 1), new Point(this.Width / 2 + 5, 6) });
             //透明度90
-            e.Graphics.DrawLines(new Pen(Color.FromArgb(90, 130, 150)), new Point[] { new Point(this.Width / 2 - 5, 7), new Point(this.Width / 2, 2), new Point(this.Width / 2 + 5, 7) });
+            using (Pen pen = new Pen(Color.FromArgb(90, 90, 130, 150))) e.Graphics.DrawLines(pen, new Point[] { new Point(this.Width / 2 - 5, 7), new Point(this.Width / 2, 2), new Point(this.Width / 2 + 5, 7) });
 
             // Antialiasing is turned off before the white fill and the pointer rows, so those stay
             // pixel-exact and cover the inner edge of the shadow lines.
@@ -61,13 +61,13 @@ namespace BelvoTia.IControl
             e.Graphics.FillRectangle(Brushes.White, 3, 8, this.Width - 6, this.Height - 11);
 
             //贰
-            e.Graphics.DrawLine(new Pen(Brushes.White), this.Width / 2, 3, this.Width / 2, 3);
+            e.Graphics.DrawLine(Pens.White, this.Width / 2, 3, this.Width / 2, 3);
             // The rows at y=3..7 widen by one pixel on each side per row, filling the triangular
             // tip in white down to where the content box starts at y=8.
-            e.Graphics.DrawLine(new Pen(Brushes.White), this.Width / 2 - 1, 4, this.Width / 2 + 1, 4);
-            e.Graphics.DrawLine(new Pen(Brushes.White), this.Width / 2 - 2, 5, this.Width / 2 + 2, 5);
-            e.Graphics.DrawLine(new Pen(Brushes.White), this.Width / 2 - 3, 6, this.Width / 2 + 3, 6);
-            e.Graphics.DrawLine(new Pen(Brushes.White), this.Width / 2 - 4, 7, this.Width / 2 + 4, 7);
+            e.Graphics.DrawLine(Pens.White, this.Width / 2 - 1, 4, this.Width / 2 + 1, 4);
+            e.Graphics.DrawLine(Pens.White, this.Width / 2 - 2, 5, this.Width / 2 + 2, 5);
+            e.Graphics.DrawLine(Pens.White, this.Width / 2 - 3, 6, this.Width / 2 + 3, 6);
+            e.Graphics.DrawLine(Pens.White, this.Width / 2 - 4, 7, this.Width / 2 + 4, 7);
 
             // Text starts at (10,15), below the 8 px pointer band. It is not clipped, so text
             // wider than the GetLength estimate runs past the border.

@@ -53,9 +53,8 @@ namespace BelvoTia.IControl
             }
             set
             {
-                // In design mode with animation preview off, the knob is placed at once and the
-                // setter returns before SetStyle. The back colour therefore keeps the previous
-                // state's colour until something else calls SetStyle.
+                // In design mode with animation preview off, the knob is placed at once; otherwise
+                // it slides. Either way SetStyle then gives the track the new state's colour.
                 _strockState = value;
                 if (_strockState == StrockState.Open)
                 {
@@ -68,7 +67,6 @@ namespace BelvoTia.IControl
                         if (base.DesignMode && !DesignAnimotion)
                         {
                             this.StrockButton.Left = left;
-                            return;
                         }
                         else
                         {
@@ -84,7 +82,6 @@ namespace BelvoTia.IControl
                         if (base.DesignMode && !DesignAnimotion)
                         {
                             this.StrockButton.Top = top;
-                            return;
                         }
                         else
                         {
@@ -100,7 +97,6 @@ namespace BelvoTia.IControl
                         if (base.DesignMode && !DesignAnimotion)
                         {
                             this.StrockButton.Left = left;
-                            return;
                         }
                         else
                         {
@@ -113,7 +109,6 @@ namespace BelvoTia.IControl
                         if (base.DesignMode && !DesignAnimotion)
                         {
                             this.StrockButton.Top = top;
-                            return;
                         }
                         else
                         {
@@ -121,7 +116,7 @@ namespace BelvoTia.IControl
                         }
                     }
                 }
-                // Reached after animating, or when the orientation is neither Horizontal nor
+                // Reached after every move, and when the orientation is neither Horizontal nor
                 // Vertical.
                 this.SetStyle();
             }

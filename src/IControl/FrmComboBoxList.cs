@@ -235,6 +235,11 @@ namespace BelvoTia.IControl
             components.Dispose();
          }
          base.Dispose(disposing);
+         // The chevron is the blended copy that SetStyle made for this popup alone.
+         if (disposing)
+         {
+            belvoTiaButton1.Image.Dispose();
+         }
       }
       #endregion
 
