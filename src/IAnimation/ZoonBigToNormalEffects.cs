@@ -82,6 +82,9 @@ namespace BelvoTia.IAnimation
         {
             if (w > 0) //透明度渐变
             {
+                // A run starts at 500: ascending fades in from 0, descending fades out from 1.
+                if (w == 500)
+                    opacity = isAsc ? 0 : 1;
                 // From 500, w steps 460, 420 … 20. The next step would give -20, which is replaced
                 // by -30.
                 w -= 40;
@@ -101,9 +104,14 @@ namespace BelvoTia.IAnimation
             int newheight = newWidth * Original.Height / Original.Width;
 
             // The buffer only matches Original's size once w is 0, so until then every call
-            // creates a new bitmap.
+            // creates a new bitmap. The frame it replaces was a passing one and is freed; a final
+            // frame may still be shown by the caller and is left alone.
             if (bmp == null || bmp.Size!=original.Size)
+            {
+                if (bmp != null && !isFinal)
+                    bmp.Dispose();
                 bmp = new Bitmap(newWidth, newheight);
+            }
             // Centers the scaled frame over the original. The example above gives (-230, -172),
             // since integer division truncates toward zero.
             offset = new Point((Original.Width - newWidth) / 2, (Original.Height - newheight) / 2);
@@ -111,8 +119,8 @@ namespace BelvoTia.IAnimation
             using (Graphics g=Graphics.FromImage(bmp))
             {
                 g.Clear(Color.Transparent);
-                // Completion depends only on opacity, which steps by 0.05 from 0 and takes about
-                // 20 calls, so a few full-size frames follow the end of the resize.
+                // Completion depends only on opacity, which steps by 0.05 from 0 (or down from 1)
+                // and takes about 20 calls, so a few full-size frames follow the end of the resize.
                 if (opacity < 1-opacityChange && isAsc || opacity > opacityChange && !isAsc) //渐变知道完全显示的效果
                 {
                     isFinal = false;

@@ -131,23 +131,30 @@ namespace BelvoTia.IControl
         }
 
         /// <summary>
-        /// The image is stretched to the control's size before cutting, so the selection, in
-        /// control coordinates, maps one-to-one to pixels of that copy. For example, a 400x300
-        /// control always yields a 400x300 copy whatever the source size. Any exception, such as a
-        /// null Image or a selection outside the copy, which makes Clone throw, is swallowed and no
-        /// event is raised.
+        /// The image is drawn into a copy of the control's size where Zoom shows it, so the
+        /// selection, in control coordinates, maps one-to-one to pixels of that copy and cuts what
+        /// the user sees under it. For example, a 400x300 control always yields a 400x300 copy
+        /// whatever the source size. Any exception, such as a null Image or a selection outside the
+        /// copy, which makes Clone throw, is swallowed and no event is raised.
         /// </summary>
         public void GetImage()
         {
             //截取完成
             try
             {
-                Graphics g = pMiddle.CreateGraphics();//设置画布
-
-                Bitmap result = new Bitmap(this.Image, new Size(this.Width, this.Height));
-                System.Drawing.Bitmap bitmapResult = result.Clone(_selectImageRect, System.Drawing.Imaging.PixelFormat.Undefined);
-                g.DrawImage(bitmapResult, _selectImageRect);//将所截的图输出                    
-                SelectedImage(bitmapResult);
+                using (Graphics g = pMiddle.CreateGraphics())//设置画布
+                using (Bitmap result = new Bitmap(this.Width, this.Height))
+                {
+                    using (Graphics rg = Graphics.FromImage(result))
+                    {
+                        float scale = Math.Min((float)this.Width / this.Image.Width, (float)this.Height / this.Image.Height);
+                        int w = (int)(this.Image.Width * scale), h = (int)(this.Image.Height * scale);
+                        rg.DrawImage(this.Image, (this.Width - w) / 2, (this.Height - h) / 2, w, h);
+                    }
+                    System.Drawing.Bitmap bitmapResult = result.Clone(_selectImageRect, System.Drawing.Imaging.PixelFormat.Undefined);
+                    g.DrawImage(bitmapResult, _selectImageRect);//将所截的图输出                    
+                    SelectedImage(bitmapResult);
+                }
             }
             catch
             { }
@@ -255,7 +262,11 @@ namespace BelvoTia.IControl
                 {
                     // The selection is excluded from the clip first, so the dark fill covers only
                     // the area outside it.
-                    e.Graphics.ExcludeClip(new Region(GraphicsPathHelper.CreatePath(boundsRectangle, boundsRectangle.Width, RoundStyle.All, true)));
+                    using (GraphicsPath path = GraphicsPathHelper.CreatePath(boundsRectangle, boundsRectangle.Width, RoundStyle.All, true))
+                    using (Region region = new Region(path))
+                    {
+                        e.Graphics.ExcludeClip(region);
+                    }
                     using (var brush = new SolidBrush(Color.FromArgb(0x96, Color.Black)))
                     {
                         Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
@@ -321,18 +332,23 @@ namespace BelvoTia.IControl
                     top = point.Y;
                     break;
                 case SizeGrip.Left:
+                    left = point.X;
+                    break;
                 case SizeGrip.BottomLeft:
                     left = point.X;
                     bottom = point.Y;
                     break;
                 case SizeGrip.Bottom:
+                    bottom = point.Y;
+                    break;
                 case SizeGrip.Right:
+                    right = point.X;
+                    break;
                 case SizeGrip.BottomRight:
                     right = point.X;
                     bottom = point.Y;
                     break;
                 case SizeGrip.Top:
-                    right = point.X;
                     top = point.Y;
                     break;
             }

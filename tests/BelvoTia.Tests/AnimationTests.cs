@@ -73,6 +73,27 @@ namespace BelvoTia.Tests
             }
         }
 
+        [Fact]
+        public void ZoomOutStartsOpaqueFadesAndFreesEachPassedFrame()
+        {
+            using (var picture = Picture(120, 90))
+            using (var effect = new ZoonBigToNormalEffects { Original = picture, IsAsc = false })
+            {
+                effect.Reset();
+                Point offset;
+                Bitmap first = effect.DoEffect(out offset);
+                Assert.False(effect.IsFinal);
+                Assert.Equal(255, first.GetPixel(first.Width / 2, first.Height / 2).A);
+
+                Bitmap frame = effect.DoEffect(out offset);
+                Assert.Throws<ArgumentException>(() => first.Width);
+                for (int i = 0; i < 15; i++)
+                    frame = effect.DoEffect(out offset);
+                Assert.False(effect.IsFinal);
+                Assert.InRange(frame.GetPixel(frame.Width / 2, frame.Height / 2).A, 1, 60);
+            }
+        }
+
         [Theory]
         [InlineData(typeof(SlideInDownEffect), 0, -90)]
         [InlineData(typeof(SlideInUpEffect), 0, 90)]

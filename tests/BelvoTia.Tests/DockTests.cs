@@ -328,6 +328,39 @@ namespace BelvoTia.Tests
             Assert.Equal(count + 1, cuts.Count);
         }
 
+        [Fact]
+        public void CropperSideGripsMoveOnlyTheirOwnEdge()
+        {
+            var cropper = Cropper(new List<Bitmap>());
+            Drag(cropper, new Point(20, 20), new Point(80, 80));
+            Drag(cropper, new Point(50, 20), new Point(50, 40)); // top grip
+            Assert.Equal(new Rectangle(20, 40, 60, 60), Selection(cropper));
+
+            Drag(cropper, new Point(100, 100), new Point(160, 160));
+            Drag(cropper, new Point(100, 130), new Point(120, 130)); // left grip
+            Assert.Equal(new Rectangle(120, 100, 60, 60), Selection(cropper));
+        }
+
+        [Fact]
+        public void CropperCutsThePartOfTheZoomedPictureUnderTheSelection()
+        {
+            var cuts = new List<Bitmap>();
+            var cropper = Cropper(cuts);
+            // 200x100, red with a blue bottom quarter: zoomed into the 200x200 box it fills y 50 to 150.
+            string path = Path.Combine(dir, "wide.png");
+            using (var b = Solid(200, 100, Color.Red))
+            {
+                using (var g = Graphics.FromImage(b))
+                    g.FillRectangle(Brushes.Blue, 0, 75, 200, 25);
+                b.Save(path);
+            }
+            cropper.ImgPath = path;
+
+            Drag(cropper, new Point(20, 130), new Point(40, 145));
+            Assert.Equal(new Size(20, 20), cuts.Last().Size);
+            Assert.Equal(Color.Blue.ToArgb(), cuts.Last().GetPixel(10, 10).ToArgb());
+        }
+
         // ---- J26: dock windows ----
 
         private BelvoTiaDockPanel DockHost()

@@ -133,6 +133,9 @@ namespace BelvoTia.IControl.CodeTextBox
 
         public string CurrentCompStr(IntPtr handle)
         {
+            // Taken afresh for each read, as the finally block releases it; the context kept from
+            // the constructor stays held for ImmAssociateContext.
+            IntPtr hIMC = ImmGetContext(handle);
             try
             {
                 // With a null buffer and length 0 the call returns the byte size of the committed

@@ -62,11 +62,12 @@ namespace BelvoTia.IControl.MacButton
                     {
                         if (!MacTwoMenuContainer.IsMouseEnter)
                         {
-                            HoveIndex = -1;
-                            // The shrink runs on the UI thread; any exception, such as one raised
-                            // after the control is disposed, is swallowed.
+                            // The reset and the shrink run on the UI thread, so no layout pass sees
+                            // HoveIndex change under it; any exception, such as one raised after the
+                            // control is disposed, is swallowed.
                             this.Invoke(new MethodInvoker(() =>
                             {
+                                HoveIndex = -1;
                                 LeaveAnimation();
                             }));
                         }
@@ -193,7 +194,7 @@ namespace BelvoTia.IControl.MacButton
                 {
                     if (MacItems[i].MenuItemType == MacMenuItemType.Separator)
                     {
-                        MacItems[i].Icon = _macSeparatorImg;
+                        MacItems[i].Icon = MacSeparatorImg;
                     }
                 }
             } }
@@ -339,7 +340,7 @@ namespace BelvoTia.IControl.MacButton
             else
             {
                 e.Item.Icon = MacSeparatorImg;
-                e.Item.Size = new Size(MacSeparatorImg.Width, Resources.分隔符.Height + 30);
+                e.Item.Size = new Size(MacSeparatorImg.Width, MacSeparatorImg.Height + 30);
             }
             
             // NewIndex, the layout slot, is always set to the last position, Count - 1, whatever

@@ -268,8 +268,8 @@ namespace BelvoTia.IControl.MacButton
                 base.OnMouseClick(e);
                 return;
             }
-            // isDown blocks a second bounce while one is running; it is only cleared when the full
-            // chain finishes.
+            // isDown blocks a second bounce while one is running; it is cleared when the chain
+            // finishes or stops.
             if (!isDown)
             {
                 isDown = true;
@@ -278,8 +278,8 @@ namespace BelvoTia.IControl.MacButton
                 // if the previous step reached its exact target.
                 this.DoEffect<BelvoTiaMacMenuItem>(Top, Top + 20, 100, "Top", new Action<bool>(a =>
                       {
-                          // If any step lands off target the chain stops and isDown stays true, so
-                          // the item no longer bounces.
+                          // If any step lands off target the chain stops and isDown is cleared, so
+                          // the next click bounces again.
                           if (Top == top + 20)
                           {
                               this.DoEffect<BelvoTiaMacMenuItem>(Top, Top - 20, 100, "Top", new Action<bool>(b =>
@@ -310,12 +310,16 @@ namespace BelvoTia.IControl.MacButton
                                                                // working outside a menu.
                                                                isDown = false;
                                                            }
+                                                           else isDown = false;
                                                        }));
                                                 }
+                                                else isDown = false;
                                             }));
                                      }
+                                     else isDown = false;
                                  }));
                           }
+                          else isDown = false;
                       }));
             }
 
