@@ -286,6 +286,8 @@ namespace BelvoTia.Tests
             Assert.Equal(line, width(new List<ChatInfo> { text("a rather long line\nab") }));
             Assert.Equal(line, width(new List<ChatInfo> { text("ab\na rather long line") }));
             Assert.Equal(line + 30, width(new List<ChatInfo> { text("ab\na rather long line"), picture }));
+            Assert.Equal(line, width(new List<ChatInfo> { picture, text("\na rather long line") }));
+            Assert.Equal(line, width(new List<ChatInfo> { picture, text("ab\na rather long line\nab") }));
         }
 
         // J4
@@ -320,6 +322,11 @@ namespace BelvoTia.Tests
                 Assert.Empty(items);
                 Ui.Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
                 Assert.Equal("Text:b,Pictrue:20,Pictrue:12,File:" + filePath, describe(box.GetSendMsgData()));
+                // Pasted again after the "b": the whole copy goes in at the caret, in order.
+                box.TxtSendBox.CaretIndex = 1;
+                Ui.Call(box.TxtSendBox, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal("Text:bb,Pictrue:20,Pictrue:12,File:" + filePath + ",Pictrue:20,Pictrue:12,File:" + filePath, describe(box.GetSendMsgData()));
+                Assert.Equal(5, box.TxtSendBox.CaretIndex);
             }
         }
 
@@ -391,7 +398,7 @@ namespace BelvoTia.Tests
 
         // J7
         [Fact]
-        public void BubbleTemplateSizesItselfToTheText()
+        public void BubbleTemplateSizesItselfToTheTextOrTheImage()
         {
             var bubble = new BelvoTiaChatBoxMsgTemplate();
             using (var form = Ui.Show(Host(bubble)))
@@ -402,6 +409,9 @@ namespace BelvoTia.Tests
                 Assert.Equal(box.Width + 20, bubble.Width);
                 Assert.Equal(box.Height + 20, bubble.Height);
                 Assert.Single(box.Lines);
+
+                bubble.Img = new Bitmap(60, 40);
+                Assert.Equal(new Size(85, 50), bubble.Size);
             }
         }
     }

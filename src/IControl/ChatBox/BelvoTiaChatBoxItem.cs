@@ -459,13 +459,14 @@ namespace BelvoTia.IControl.ChatBox
                     {
                         TxtMsg.Items.Add(new DuiChar(item.MsgValue.ToString()[i]));
                     }
-                    // When a segment contains a newline (not at its start), the text before the
-                    // last newline is measured and compared. The rest from that newline onward
-                    // then starts the running width of the new line.
+                    // When a segment contains a newline, its first line ends the running width and
+                    // the text before the last newline is measured and compared on its own. The
+                    // rest from that newline onward then starts the running width of the new line.
                     int intStartIndex = item.MsgValue.ToString().LastIndexOf("\n");
-                    if (intStartIndex > 0)
+                    if (intStartIndex >= 0)
                     {
-                        lastwith = lastwith + GetoneWordWith(item.MsgValue.ToString().Substring(0, intStartIndex));
+                        lastwith = lastwith + GetoneWordWith(item.MsgValue.ToString().Substring(0, item.MsgValue.ToString().IndexOf("\n")));
+                        with = Math.Max(with, GetoneWordWith(item.MsgValue.ToString().Substring(0, intStartIndex)));
                         if (lastwith > with)
                         {
                             with = lastwith;
@@ -777,7 +778,9 @@ namespace BelvoTia.IControl.ChatBox
         public void IsPlayVoice(bool isPlay)
         {
             // Sent clips use the frames rotated 180 degrees so the speaker faces the opposite
-            // side. Playing cycles four frames, starting with voice4.
+            // side. Playing cycles four frames, starting with voice4. The rotated copies are this
+            // item's own, so the replaced ones are disposed once new frames are shown.
+            var oldFrames = ChatInfo.ChatMsgType == ChatMsgType.Send ? _voiceButton.Images : null;
             if (isPlay)
             {
                 if (ChatInfo.ChatMsgType == ChatMsgType.Send)
@@ -806,6 +809,8 @@ namespace BelvoTia.IControl.ChatBox
                     _voiceButton.Images = new Image[] {Resources.voice4};
                 }
             }
+            if (oldFrames != null)
+                foreach (var frame in oldFrames) frame.Dispose();
         }
 
         private void _pic_MouseDoubleClick(object sender, DuiMouseEventArgs e)

@@ -28,11 +28,13 @@ namespace BelvoTia.IControl.ChatBox
         }
 
         /// <summary>
-        /// Sizes the bubble to the text box plus a 20-pixel margin; setting Width and Height here
-        /// raises SizeChanged again, so the size is settled once it stops changing.
+        /// Sizes the bubble to the text box plus a 20-pixel margin unless it shows an image;
+        /// setting Width and Height here raises SizeChanged again, so the size is settled once it
+        /// stops changing.
         /// </summary>
         private void BelvoTiaChatBoxMsgTemplate_SizeChanged(object sender, EventArgs e)
         {
+            if (_img != null) return;
             this.Width = (int)(duiTextBox1.Width + 20);
             this.Height = (int)(duiTextBox1.Height + 20);
         }
@@ -123,14 +125,13 @@ namespace BelvoTia.IControl.ChatBox
         /// <returns></returns>
         public static GraphicsPath DrawRoundRect(int x,int y,int width,int height,int radius)
         {
-            // The right and bottom arcs are placed at width - radius and height - radius, so width
-            // and height act as right and bottom edges; radius is the arc's bounding square, so 0
-            // makes AddArc throw.
+            // The right and bottom arcs are placed at x + width - radius and y + height - radius;
+            // radius is the arc's bounding square, so 0 makes AddArc throw.
             GraphicsPath gp = new GraphicsPath();
             gp.AddArc(x, y, radius, radius, 180, 90);
-            gp.AddArc(width - radius, y, radius, radius, 270, 90);
-            gp.AddArc(width - radius, height - radius, radius, radius, 0, 90);
-            gp.AddArc(x, height - radius, radius, radius, 90, 90);
+            gp.AddArc(x + width - radius, y, radius, radius, 270, 90);
+            gp.AddArc(x + width - radius, y + height - radius, radius, radius, 0, 90);
+            gp.AddArc(x, y + height - radius, radius, radius, 90, 90);
             gp.CloseAllFigures();
             return gp;
         }

@@ -68,8 +68,9 @@ namespace BelvoTia.IControl.ChatBox
                         this.BcContent.Location = new Point(0, this.LblInfo.Height + this.LblInfo.Top + 5);
                         this.BcContent.BackgroundRender.Radius = this.BcContent.Height - 3;
                         this.SystemMsg.Location = new Point(this.BcContent.Width / 2 - this.SystemMsg.Width / 2, this.BcContent.Height / 2 - this.SystemMsg.Height / 2);
-                        // This return skips the height update at the end, so the item keeps its
-                        // current height.
+                        // This return skips the height update at the end, so the item height is
+                        // fitted to the notice here.
+                        this.Height = this.BcContent.Height + this.BcContent.Top + 15;
                         return;
                     }
                     // Fits the box to the measured text, capped at widthSet. The +0.5 rounds

@@ -57,6 +57,7 @@ namespace BelvoTia.IControl.ChatBox
             {
                 if (_sendBox == null || _sendBox.IsDisposed)
                 {
+                    var old = _sendBox;
                     _sendBox = new DuiTextBox();
 
                     _sendBox.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(205, 205, 205);
@@ -68,10 +69,11 @@ namespace BelvoTia.IControl.ChatBox
                     _sendBox.InnerScrollBar.ShowArrow = false;
                     _sendBox.InnerScrollBar.Width = 10;
                     _sendBox.InnerScrollBar.Fillet = true;
-                    // Copied from this control at creation; later changes go through the Font and
-                    // ForeColor overrides, which write straight to the box.
-                    _sendBox.Font = this.Font;
-                    _sendBox.ForeColor = this.ForeColor;
+                    // Copied from the previous box, which holds the control's font and colour; later
+                    // changes go through the Font and ForeColor overrides, which write straight to
+                    // the box.
+                    _sendBox.Font = (old ?? _sendBox).Font;
+                    _sendBox.ForeColor = (old ?? _sendBox).ForeColor;
                     _sendBox.DesignModeCanSelect = false;
                     _sendBox.Multiline = true;
                     _sendBox.Margin = new Padding(3);
@@ -139,8 +141,7 @@ namespace BelvoTia.IControl.ChatBox
                         {
                             case MsgType.Text:
                                 {
-                                    // Text always goes to the end of the items, not to the caret,
-                                    // and the caret then moves to the end.
+                                    // Text goes in at the caret, and the caret moves past it.
                                     InsertText((string)data[i].MsgValue);
                                 }
                                 break;
@@ -153,9 +154,7 @@ namespace BelvoTia.IControl.ChatBox
 
                             case MsgType.File:
                                 {
-                                    // Files are also appended at the end, while the caret only
-                                    // advances by one, so after a paste the caret can point before
-                                    // the new file item.
+                                    // Files also go in at the caret, which moves past them.
                                     InsertFile((string)data[i].MsgValue);
                                 }
                                 break;
@@ -210,13 +209,15 @@ namespace BelvoTia.IControl.ChatBox
         }
         public void InsertText(string txt)
         {
-            // Each character becomes its own item, so a string of n characters adds n items.
+            // Each character becomes its own item at the caret, so a string of n characters adds n
+            // items and moves the caret past them.
+            int caret = TxtSendBox.CaretIndex;
             for (int i = 0; i < txt.Length; i++)
             {
-                TxtSendBox.Items.Add(new DuiChar(txt[i]));
+                TxtSendBox.Items.Insert(caret + i, new DuiChar(txt[i]));
             }
             TxtSendBox.LayoutContent();
-            TxtSendBox.CaretIndex = TxtSendBox.Items.Count;
+            TxtSendBox.CaretIndex = caret + txt.Length;
         }
         /// <summary>
         /// 插入图片
@@ -233,9 +234,8 @@ namespace BelvoTia.IControl.ChatBox
         /// <param name="filepath"></param>
         public void InsertFile(string filepath)
         {
-            // Unlike images, file items are added at the end of the list, whatever the caret
-            // position.
-            TxtSendBox.Items.Add(new BelvoTiaChatSendFIieItemTemplate
+            // Like images, file items go in at the caret, and the caret moves past the new item.
+            TxtSendBox.Items.Insert(TxtSendBox.CaretIndex, new BelvoTiaChatSendFIieItemTemplate
             {
                 FIlePath = filepath
             });
