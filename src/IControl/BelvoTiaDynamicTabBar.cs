@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace BelvoTia.IControl
@@ -78,11 +77,6 @@ namespace BelvoTia.IControl
 
         private int _selectedIndex = 0;
         DSkinTabControl _tabControl = null;
-        /// <summary>
-        /// The fonts this bar made for its items. Only these are disposed once replaced; a font that
-        /// a caller put on an item stays the caller's.
-        /// </summary>
-        private readonly ConditionalWeakTable<Font, object> _madeFonts = new ConditionalWeakTable<Font, object>();
         #endregion Fileds
 
         public BelvoTiaDynamicTabBar()
@@ -317,27 +311,6 @@ namespace BelvoTia.IControl
             set { _isChangedFont = value; }
         }
         /// <summary>
-        /// Puts a font that this bar made on the item and disposes the made font it replaces. A
-        /// control that keeps an equal font it already has leaves the new one, which is disposed.
-        /// </summary>
-        private void SetItemFont(ITabBarItem item, Font font)
-        {
-            Font old = item.Font;
-            object made;
-            item.Font = font;
-            if (item.Font != font)
-            {
-                font.Dispose();
-                return;
-            }
-            _madeFonts.Add(font, null);
-            if (_madeFonts.TryGetValue(old, out made))
-            {
-                old.Dispose();
-            }
-        }
-
-        /// <summary>
         /// Pushes fonts, colors, images and borders onto the items for the current paint style.
         /// Styles 4 and 6 rely entirely on these item settings, because OnLayeredPaint draws
         /// nothing extra for them.
@@ -354,7 +327,7 @@ namespace BelvoTia.IControl
 
                         // New Font objects are created each time, so an item never shares the
                         // Style1Font instance.
-                        SetItemFont(Items[i], new Font(Style1Font.FontFamily.Name, Style1Font.Size));
+                        Items[i].Font = new Font(Style1Font.FontFamily.Name, Style1Font.Size);
                         Items[i].ForeColor = style1FontNormalColor;
                     }
                     else
@@ -362,7 +335,7 @@ namespace BelvoTia.IControl
 
                         // The selected tab is drawn 4 points larger than the others when
                         // IsChangedFont is on.
-                        SetItemFont(Items[i], IsChangedFont == true ? new Font(Style1Font.FontFamily.Name, Style1Font.Size + 4) : new Font(Style1Font.FontFamily.Name, Style1Font.Size));//放大
+                        Items[i].Font = IsChangedFont == true ? new Font(Style1Font.FontFamily.Name, Style1Font.Size + 4) : new Font(Style1Font.FontFamily.Name, Style1Font.Size);//放大
                         Items[i].ForeColor = style1SelectedFontNormalColor;
                     }
                 }
@@ -432,7 +405,7 @@ namespace BelvoTia.IControl
                     if (i != _selectedIndex)
                     {
 
-                        SetItemFont(Items[i], new Font(Style6Font.Name, Style6Font.Size));
+                        Items[i].Font = new Font(Style6Font.Name, Style6Font.Size);
                         Items[i].ForeColor = Style6FontNormalColor;
                         // Unselected tabs lose any border and background, which removes the bar
                         // left by a previously selected tab.
@@ -442,7 +415,7 @@ namespace BelvoTia.IControl
                     }
                     else
                     {
-                        SetItemFont(Items[i], new Font(Style6Font.Name, Style6Font.Size));
+                        Items[i].Font = new Font(Style6Font.Name, Style6Font.Size);
                         Items[i].ForeColor = Style6SelectedFontNormalColor;
 
                         Items[i].BackColor = style6SelectedBackColor;
@@ -488,14 +461,14 @@ namespace BelvoTia.IControl
                 {
                     if (i != _selectedIndex)
                     {
-                        SetItemFont(Items[i], new Font(Style9Font.Name, Style9Font.Size));
+                        Items[i].Font = new Font(Style9Font.Name, Style9Font.Size);
                         Items[i].ForeColor = Style9FontNormalColor;
                         Items[i].Borders.AllColor = Color.Transparent;
                         Items[i].BackColor = Color.Transparent;
                     }
                     else
                     {
-                        SetItemFont(Items[i], new Font(Style9Font.Name, Style9Font.Size));
+                        Items[i].Font = new Font(Style9Font.Name, Style9Font.Size);
                         Items[i].ForeColor = Style9SelectedFontNormalColor;
                         Items[i].BackColor = Style9SelectedBackColor;
                     }
@@ -1269,7 +1242,7 @@ namespace BelvoTia.IControl
             item.IsPureColor = true;
             item.Text = name;
             item.TextRenderMode = TextRenderingHint.ClearTypeGridFit;
-            SetItemFont(item, new Font("微软雅黑", 9));
+            item.Font = new Font("微软雅黑", 9);
             item.ForeColor = ItemForeColor;
             item.BaseColor = Color.Transparent;
             item.ButtonBorderColor = Color.Transparent;
