@@ -85,21 +85,21 @@ namespace BelvoTia.IControl
         {
             // Null or empty text gives 0, so the box is 20 px wide.
             if (string.IsNullOrEmpty(st)) { return 0; }
-            double w = f.Height * 0.9; ;
+            double w = f.Height * 0.9;
             double wd = w / 2;
-            double rInt = 0;
+            double length = 0;
             foreach (char item in st.ToCharArray())
             {
                 if (System.Text.Encoding.Default.GetBytes(item.ToString()).Length == 1)
                 {
-                    rInt += wd;
+                    length += wd;
                 }
                 else
                 {
-                    rInt += w;
+                    length += w;
                 }
             }
-            return Convert.ToInt32(rInt);
+            return Convert.ToInt32(length);
         }
 
         /// <summary>

@@ -61,9 +61,6 @@ namespace BelvoTia.IControl
             using (Brush displayTxtBrush = new SolidBrush(Color.Black))
             {
                 SizeF lineNumberTxtSize = new SizeF(0, 0);
-                //获取总共的行数
-                int lines = 1;
-                lines = duiTextBox1.Lines.Count;
                 //当前已绘制行号的行总高度，每换行一行，就累加
                 int totalHeight = 0;
                 // Converts the scroll bar value, read as a 0 to 100 share of the scrollable range,
@@ -80,12 +77,12 @@ namespace BelvoTia.IControl
                         {
                             // The line's first element gives its vertical position inside the
                             // content, before the scroll offset is added.
-                            float lineY = line[0].Location.Y * 1;
-                            string text1 = (i + 1).ToString();
-                            lineNumberTxtSize = g.MeasureString(text1, duiTextBox1.Font);
+                            float lineY = line[0].Location.Y;
+                            string lineNumberText = (i + 1).ToString();
+                            lineNumberTxtSize = g.MeasureString(lineNumberText, duiTextBox1.Font);
                             // Numbers are right-aligned against the gutter's right edge by
                             // subtracting their measured width.
-                            g.DrawString(text1, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
+                            g.DrawString(lineNumberText, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
                             // The next line starts where this one ends: its top plus its height.
                             totalHeight = line.Height + line[0].Location.Y;
                         }
@@ -95,9 +92,9 @@ namespace BelvoTia.IControl
                         // An empty line has no element to read a position from, so the running
                         // height is used instead; it is numbered by its own index like the others.
                         float lineY = totalHeight;
-                        string text1 = (i + 1).ToString();
-                        lineNumberTxtSize = g.MeasureString(text1, duiTextBox1.Font);
-                        g.DrawString(text1, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
+                        string lineNumberText = (i + 1).ToString();
+                        lineNumberTxtSize = g.MeasureString(lineNumberText, duiTextBox1.Font);
+                        g.DrawString(lineNumberText, duiTextBox1.Font, displayTxtBrush, new PointF(duiBaseControl1.Width - lineNumberTxtSize.Width, lineY + realY));
                     }
                 }
             }

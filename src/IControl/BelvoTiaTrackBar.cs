@@ -216,7 +216,7 @@ namespace BelvoTia.IControl
                     // This is the inverse of the mapping in SetTractLocation, truncated toward
                     // zero. Example: width 200, margins 0, knob 20 and Left 90 give 90/180 × 100 =
                     // 50.
-                    Value = (int)((_track.Left - TrackgressMargin.Left) * 1.0 / ((this.Width - TrackgressMargin.Left - TrackgressMargin.Right - _track.Width) * 1.0) * (Maximum - Minimum) + Minimum);
+                    Value = (int)((_track.Left - TrackgressMargin.Left) * 1.0 / (this.Width - TrackgressMargin.Left - TrackgressMargin.Right - _track.Width) * (Maximum - Minimum) + Minimum);
                     // The Value setter leaves the knob alone while isDownMove is set, so the fill
                     // has to be updated here.
                     _trackgress.Width = _track.Location.X + _track.Width / 2;

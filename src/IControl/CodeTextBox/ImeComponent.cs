@@ -48,8 +48,8 @@ namespace BelvoTia.IControl.CodeTextBox
 
         #endregion
         #region 变量
-        private IntPtr hIMC = (System.IntPtr)0;
-        private IntPtr handle = (System.IntPtr)0;
+        private IntPtr hIMC = IntPtr.Zero;
+        private IntPtr handle = IntPtr.Zero;
 
         private const int WM_IME_SETCONTEXT = 0x0281;
 
@@ -81,9 +81,9 @@ namespace BelvoTia.IControl.CodeTextBox
             this.handle = handle;
         }
 
-        public ImeComponent(Form from)
+        public ImeComponent(Form form)
         {
-            var handle = from.Handle;
+            var handle = form.Handle;
             hIMC = ImmGetContext(handle);
             this.handle = handle;
         }
@@ -113,7 +113,6 @@ namespace BelvoTia.IControl.CodeTextBox
             // only raised for finished input.
             if (m.Msg == WM_IME_COMPOSITION)
             {
-                int WParam = m.WParam.ToInt32();
                 var chinese = CurrentCompStr(handle);
                 if (!string.IsNullOrEmpty(chinese)) InputText?.Invoke(chinese);
             }
@@ -124,7 +123,7 @@ namespace BelvoTia.IControl.CodeTextBox
 
                 // Passes only printable ASCII, 32 to 126; control keys such as backspace or enter
                 // raise nothing here.
-                if ((int)charCharacter > 31 && (int)charCharacter < 127)
+                if (charCharacter > 31 && charCharacter < 127)
                 {
                     InputText?.Invoke(charCharacter.ToString());
                 }
