@@ -442,9 +442,6 @@ namespace BelvoTia.IControl.ChatBox
             }
             var str = "";
             TxtMsg.IsInsert = true;
-            // This result is never applied to the loop below. The text box width comes only from
-            // the measured content.
-            var w = GetInfoWidth();
             // "with" holds the widest line seen so far, and "lastwith" holds the running width of
             // the current line.
             float with = 0;
@@ -503,7 +500,7 @@ namespace BelvoTia.IControl.ChatBox
                     with = lastwith;
                 }
             }
-            ((DuiBaseControl)TxtMsg).Width = (int)with;
+            TxtMsg.Width = (int)with;
             // The concatenated text replaces MsgValue, so MsgValue is a string here even when
             // pictures were included.
             ChatInfo.MsgValue = str;
@@ -648,7 +645,7 @@ namespace BelvoTia.IControl.ChatBox
                     _btnPlayVideo.Size = new Size(48, 48);
                     BcContent.Controls.Add(_btnPlayVideo);
                     // When the host is not an BelvoTiaChatBox, the click is ignored.
-                    _btnPlayVideo.MouseClick += (s, e) => { var item = HostControl as BelvoTiaChatBox; if (item != null) { item.ItemPlayVideoChanged(new ItemClickEventArgs(item.Items.IndexOf(this), this, e.Button, e.Clicks, e.X, e.Y, e.Delta)); } };
+                    _btnPlayVideo.MouseClick += (s, e) => { var chatBox = HostControl as BelvoTiaChatBox; if (chatBox != null) { chatBox.ItemPlayVideoChanged(new ItemClickEventArgs(chatBox.Items.IndexOf(this), this, e.Button, e.Clicks, e.X, e.Y, e.Delta)); } };
                 }
                 return _picvideoBox;
             }
@@ -767,12 +764,12 @@ namespace BelvoTia.IControl.ChatBox
 
         void _bcvoiceItem_MouseClick(object sender, DuiMouseEventArgs e)
         {
-            var item = HostControl as BelvoTiaChatBox;
-            if (item != null)
+            var chatBox = HostControl as BelvoTiaChatBox;
+            if (chatBox != null)
             {
                 // The index comes from the host's item list, so it reflects the item's position at
                 // click time.
-                item.ItemPlayVoiceChanged(new ItemClickEventArgs(item.Items.IndexOf(this), this, e.Button, e.Clicks, e.X, e.Y, e.Delta));
+                chatBox.ItemPlayVoiceChanged(new ItemClickEventArgs(chatBox.Items.IndexOf(this), this, e.Button, e.Clicks, e.X, e.Y, e.Delta));
             }
         }
         public void IsPlayVoice(bool isPlay)
@@ -826,9 +823,9 @@ namespace BelvoTia.IControl.ChatBox
         }
         private void PicHead_MouseDoubleClick(object sender, DuiMouseEventArgs e)
         {
-            var item = HostControl as BelvoTiaChatBox;
-            if (item != null)
-                if (ChatInfo.Head != null) item.ShowBigImage(ChatInfo.Head); 
+            var chatBox = HostControl as BelvoTiaChatBox;
+            if (chatBox != null)
+                if (ChatInfo.Head != null) chatBox.ShowBigImage(ChatInfo.Head); 
         }
 
         private void _fileName_MouseClick(object sender, DuiMouseEventArgs e)

@@ -35,8 +35,8 @@ namespace BelvoTia.IControl.ChatBox
         private void BelvoTiaChatBoxMsgTemplate_SizeChanged(object sender, EventArgs e)
         {
             if (_img != null) return;
-            this.Width = (int)(duiTextBox1.Width + 20);
-            this.Height = (int)(duiTextBox1.Height + 20);
+            this.Width = duiTextBox1.Width + 20;
+            this.Height = duiTextBox1.Height + 20;
         }
 
         private void BelvoTiaChatBoxMsgTemplate_TextChanged(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace BelvoTia.IControl.ChatBox
                     SizeF size = g.MeasureString(duiTextBox1.Text, duiTextBox1.Font);
                     duiTextBox1.Width = (int)(size.Width + 0.5);
                     Width = (int)(size.Width + 20);
-                    Height = (int)(duiTextBox1.Height+20);
+                    Height = duiTextBox1.Height + 20;
                 }
             }
             Left = 0;
@@ -76,7 +76,7 @@ namespace BelvoTia.IControl.ChatBox
                         duiTextBox1.Width = (int)(size.Width + 0.5);
                         Width = (int)(size.Width + 20);
                         // Height follows the text box, whose AutoHeight is set in the constructor.
-                        Height = (int)(duiTextBox1.Height+20);
+                        Height = duiTextBox1.Height + 20;
                         duiTextBox1.Location = new Point(5, 5);
                     }
 

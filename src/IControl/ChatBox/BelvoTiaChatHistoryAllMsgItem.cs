@@ -33,10 +33,10 @@ namespace BelvoTia.IControl.ChatBox
         public BelvoTiaChatHistoryAllMsgItem()
         {
             InitializeComponent();
-            SizeChanged += new EventHandler(BelvoTiaChatBoxItem_SizeChanged);
+            SizeChanged += new EventHandler(BelvoTiaChatHistoryAllMsgItem_SizeChanged);
         }
 
-        void BelvoTiaChatBoxItem_SizeChanged(object sender, EventArgs e)
+        void BelvoTiaChatHistoryAllMsgItem_SizeChanged(object sender, EventArgs e)
         {
             this.SetInfoLocation();
         }
@@ -89,18 +89,18 @@ namespace BelvoTia.IControl.ChatBox
                     // Example: an 800x600 image with widthSet 300 becomes 303x227, then 200x149.
                     if (width > widthSet + 3)
                     {
-                        height = (int)((widthSet + 3) * 1.0 / ((double)width) * height);
+                        height = (int)((widthSet + 3) * 1.0 / width * height);
                         width = widthSet + 3;
                     }
                     if (width >= 200)
                     {
-                        height = (int)((200) * 1.0 / ((double)width) * height);
-                        width = (200);
+                        height = (int)(200 * 1.0 / width * height);
+                        width = 200;
                     }
                     this.PcBox.Size = new Size(width, height);
                     this.BcContent.Width = this.Width - 25;
                     // The extra 6 pixels leave a margin around the picture inside its border.
-                    this.BcContent.Height = (int)(this.PcBox.Height + 6);
+                    this.BcContent.Height = this.PcBox.Height + 6;
                     this.BcContent.Location = new Point(10, this.LblInfo.Height + this.LblInfo.Top + 5);
                     this.PcBox.Location = new Point(0, 0);
                 }
@@ -114,12 +114,12 @@ namespace BelvoTia.IControl.ChatBox
                         int height = this.PicvideoBox.Image.Height;
                         if (width >= 200)
                         {
-                            height = (int)((200) * 1.0 / ((double)width) * height);
-                            width = (200);
+                            height = (int)(200 * 1.0 / width * height);
+                            width = 200;
                         }
                         if (width > widthSet + 3)
                         {
-                            height = (int)((widthSet + 3) * 1.0 / ((double)width) * height);
+                            height = (int)((widthSet + 3) * 1.0 / width * height);
                             width = widthSet + 3;
                         }
                         this.PicvideoBox.Size = new Size(width, height);
@@ -131,8 +131,8 @@ namespace BelvoTia.IControl.ChatBox
                     }
                     // The content hugs the thumbnail with 6 pixels spare, and both the thumbnail
                     // and the 48x48 play button are centred in it.
-                    this.BcContent.Width = (int)(this.PicvideoBox.Width + 6);
-                    this.BcContent.Height = (int)(this.PicvideoBox.Height + 6);
+                    this.BcContent.Width = this.PicvideoBox.Width + 6;
+                    this.BcContent.Height = this.PicvideoBox.Height + 6;
                     this.PicvideoBox.Location = new Point(this.BcContent.Width / 2 - this.PicvideoBox.Width / 2, this.BcContent.Height / 2 - this.PicvideoBox.Height / 2);
                     this._btnPlayVideo.Location = new Point(this.BcContent.Width / 2 - this._btnPlayVideo.Width / 2, this.BcContent.Height / 2 - this._btnPlayVideo.Height / 2);
                 }

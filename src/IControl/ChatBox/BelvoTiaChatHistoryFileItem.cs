@@ -23,18 +23,17 @@ namespace BelvoTia.IControl.ChatBox
             // Subscribed after InitializeComponent, so the designer's initial Size does not run
             // the layout. Later resizes read ChatInfo.MsgType, so ChatInfo must be set before the
             // control is resized again.
-            SizeChanged += BelvoTiaChatBoxItem_SizeChanged;
+            SizeChanged += BelvoTiaChatHistoryFileItem_SizeChanged;
         }
 
-        private void BelvoTiaChatBoxItem_SizeChanged(object sender, EventArgs e)
+        private void BelvoTiaChatHistoryFileItem_SizeChanged(object sender, EventArgs e)
         {
             SetInfoLocation();
         }
 
         public void SetInfoLocation()
         {
-            int Width = base.Width;
-            using (var bitmap = new Bitmap(base.Width, base.Height))
+            using (var bitmap = new Bitmap(Width, Height))
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {

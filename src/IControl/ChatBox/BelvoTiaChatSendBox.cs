@@ -237,7 +237,7 @@ namespace BelvoTia.IControl.ChatBox
             // Like images, file items go in at the caret, and the caret moves past the new item.
             TxtSendBox.Items.Insert(TxtSendBox.CaretIndex, new BelvoTiaChatSendFIieItemTemplate
             {
-                FIlePath = filepath
+                FilePath = filepath
             });
             TxtSendBox.CaretIndex += 1;
             // Focus returns to the box so typing can continue after a file is dropped in.
@@ -299,7 +299,7 @@ namespace BelvoTia.IControl.ChatBox
                     {
                         ChatMsgType = ChatMsgType.Send,
                         MsgType = MsgType.File,
-                        MsgValue = ((BelvoTiaChatSendFIieItemTemplate)TxtSendBox.Items[i]).FIlePath
+                        MsgValue = ((BelvoTiaChatSendFIieItemTemplate)TxtSendBox.Items[i]).FilePath
                     });
                 }
             }
@@ -367,7 +367,7 @@ namespace BelvoTia.IControl.ChatBox
                     {
                         ChatMsgType = ChatMsgType.Send,
                         MsgType = MsgType.File,
-                        MsgValue = ((BelvoTiaChatSendFIieItemTemplate)TxtSendBox.Items[i]).FIlePath
+                        MsgValue = ((BelvoTiaChatSendFIieItemTemplate)TxtSendBox.Items[i]).FilePath
                     });
                 }
             }

@@ -12,7 +12,7 @@ namespace BelvoTia.IControl.ChatBox
     /// </summary>
     public class BelvoTiaChatSendFIieItemTemplate : DuiBaseControl
     {
-        private string _fIlePath;
+        private string _filePath;
         private readonly DuiBaseControl _fileHead = new DuiBaseControl();
         private readonly DuiLabel _fileName = new DuiLabel();
 
@@ -40,12 +40,12 @@ namespace BelvoTia.IControl.ChatBox
         /// <summary>
         /// 文件路径
         /// </summary>
-        public string FIlePath
+        public string FilePath
         {
-            get { return _fIlePath; }
+            get { return _filePath; }
             set
             {
-                _fIlePath = value;
+                _filePath = value;
                 _fileHead.BackgroundImage = GetSystemIcon.GetIcon(value, true).ToBitmap();
                 _fileName.Text = Path.GetFileName(value);
                 // The chip grows with the name, up to 200 pixels; a longer name ends with "…".
