@@ -41,7 +41,7 @@ namespace BelvoTia.IControl
             // Styled after base creation: a rounded, transparent scrollbar without arrows, and no
             // container auto-size.
             this.InnerScrollBar.Fillet = true;
-            ((DSkin.DirectUI.DuiBaseControl)this.InnerScrollBar).BackColor = Color.Transparent;
+            this.InnerScrollBar.BackColor = Color.Transparent;
             this.InnerScrollBar.ScrollBarNormalColor = Color.Transparent;
             this.InnerScrollBar.ShowArrow = false;
             this.ContainerAutoSize = false;

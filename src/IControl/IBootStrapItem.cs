@@ -23,15 +23,15 @@ namespace BelvoTia.IControl
         public Color _fontnormalColor = Color.Gray;
         public Color _fontselectedColor = Color.White;
         public Image _headImage;
-        public Color _hoverColor = Color.FromArgb(20, 0xff, 0xff, 0xff);
+        public Color _hoverColor = Color.FromArgb(20, 255, 255, 255);
         private bool _isOpen;
         public bool _isPopInfo;
         private bool _isSelected;
-        private int _listMaxHeight = 0xed;
+        private int _listMaxHeight = 237;
         public Color _normalColor = Color.Transparent;
         private double _popCount;
         public Image _selectedHeadImage;
-        public Color _selectedColor = Color.FromArgb(0, 0x99, 0xcc);
+        public Color _selectedColor = Color.FromArgb(0, 153, 204);
         private IbootStrapSubItemTemplate _selectedSubItem;
         public string _tipInfo = "";
         private object _value;
@@ -60,8 +60,8 @@ namespace BelvoTia.IControl
             this.MenuTitle.Cursor = Cursors.Hand;
             this.MenuTitle.MouseEnter += new EventHandler<MouseEventArgs>(this.ItemMouseEnter);
             this.MenuTitle.MouseLeave += new EventHandler(this.ItemMouseLeave);
-            this.MenuTitle.MouseClick += new EventHandler<DuiMouseEventArgs>(this.ItemMouseDown);
-            this.MenuTitle.MouseDoubleClick += new EventHandler<DuiMouseEventArgs>(this.ItemMouseDoubleDown);
+            this.MenuTitle.MouseClick += new EventHandler<DuiMouseEventArgs>(this.ItemMouseClick);
+            this.MenuTitle.MouseDoubleClick += new EventHandler<DuiMouseEventArgs>(this.ItemMouseDoubleClick);
             this.IsPop = false;
             // Sub-items are stretched to the item's width whenever it resizes, so the highlight
             // covers the full row.
@@ -161,7 +161,7 @@ namespace BelvoTia.IControl
             this.MenuTitle.Name = "MenuTitle";
             this.MenuTitle.PressColor = Color.Empty;
             this.MenuTitle.Radius = 0;
-            this.MenuTitle.Size = new Size(0x114, 0x22);
+            this.MenuTitle.Size = new Size(276, 34);
             this.MenuTitle.Text = "菜单";
             this.MenuTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.MenuTitle.TextInnerPadding = new Padding(50, 0, 0, 0);
@@ -174,31 +174,31 @@ namespace BelvoTia.IControl
             this.duiPictureBox1.DesignModeCanMove = false;
             this.duiPictureBox1.DesignModeCanResize = false;
             this.duiPictureBox1.Dock = DockStyle.Left;
-            this.duiPictureBox1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.duiPictureBox1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.duiPictureBox1.Images = null;
             this.duiPictureBox1.Location = new Point(5, 0);
             this.duiPictureBox1.Margin = new Padding(5, 0, 0, 0);
             this.duiPictureBox1.Name = "duiPictureBox1";
-            this.duiPictureBox1.Size = new Size(0x22, 0x22);
+            this.duiPictureBox1.Size = new Size(34, 34);
             this.duiPictureBox1.SizeMode = PictureBoxSizeMode.Normal;
-            this.duiButton1.BackgroundRender.BorderColor = Color.FromArgb(0xf4, 0x6b, 10);
-            this.duiButton1.BackgroundRender.Radius = 0x11;
+            this.duiButton1.BackgroundRender.BorderColor = Color.FromArgb(244, 107, 10);
+            this.duiButton1.BackgroundRender.Radius = 17;
             this.duiButton1.BackgroundRender.RenderBorders = true;
-            this.duiButton1.BaseColor = Color.FromArgb(0xf4, 0x6b, 10);
+            this.duiButton1.BaseColor = Color.FromArgb(244, 107, 10);
             this.duiButton1.ButtonBorderColor = Color.Empty;
             this.duiButton1.DesignModeCanMove = false;
             this.duiButton1.DesignModeCanResize = false;
             this.duiButton1.Dock = DockStyle.Right;
-            this.duiButton1.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.duiButton1.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.duiButton1.ForeColor = Color.White;
             this.duiButton1.HoverColor = Color.Empty;
-            this.duiButton1.Location = new Point(0xde, 8);
-            this.duiButton1.Margin = new Padding(0, 8, 0x19, 8);
+            this.duiButton1.Location = new Point(222, 8);
+            this.duiButton1.Margin = new Padding(0, 8, 25, 8);
             this.duiButton1.MouseEventBubble = false;
             this.duiButton1.Name = "duiButton1";
             this.duiButton1.PressColor = Color.Empty;
             this.duiButton1.Radius = 0;
-            this.duiButton1.Size = new Size(0x1c, 0x12);
+            this.duiButton1.Size = new Size(28, 18);
             this.duiButton1.Text = "99";
             this.duiButton1.TextAlign = ContentAlignment.MiddleCenter;
             this.duiButton1.TextEffect = TextEffects.MouseMove;
@@ -207,20 +207,20 @@ namespace BelvoTia.IControl
             this.MenuList.DesignModeCanMove = false;
             this.MenuList.DesignModeCanResize = false;
             this.MenuList.Dock = DockStyle.Fill;
-            this.MenuList.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.MenuList.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.MenuList.ItemSize = new Size(100, 100);
-            this.MenuList.Location = new Point(0, 0x22);
+            this.MenuList.Location = new Point(0, 34);
             this.MenuList.Name = "MenuList";
             this.MenuList.Orientation = Orientation.Vertical;
             this.MenuList.RollSize = 20;
             this.MenuList.ScrollBarWidth = 12;
             this.MenuList.ShowScrollBar = true;
-            this.MenuList.Size = new Size(0x113, 200);
+            this.MenuList.Size = new Size(275, 200);
             this.MenuList.SmoothScroll = false;
             this.MenuList.Ulmul = false;
             base.Controls.Add(this.MenuTitle);
             base.Controls.Add(this.MenuList);
-            base.Size = new Size(0x113, 0xea);
+            base.Size = new Size(275, 234);
             this.MenuTitle.ResumeLayout();
             ((ISupportInitialize) this.MenuList).EndInit();
             base.ResumeLayout();
@@ -230,7 +230,7 @@ namespace BelvoTia.IControl
         /// A double-click selects the title the same way a single click does, then reports a
         /// double-click to the host instead of a click.
         /// </summary>
-        private void ItemMouseDoubleDown(object sender, MouseEventArgs e)
+        private void ItemMouseDoubleClick(object sender, MouseEventArgs e)
         {
             this.IsSelected = true;
             this.MenuTitle.PressColor = this.MenuTitle.HoverColor = this.MenuTitle.BaseColor = this.SelectedColor;
@@ -256,7 +256,7 @@ namespace BelvoTia.IControl
         /// the selected colors; the lines after it repeat them so the title still shows as selected
         /// when there is no host.
         /// </summary>
-        private void ItemMouseDown(object sender, MouseEventArgs e)
+        private void ItemMouseClick(object sender, MouseEventArgs e)
         {
             this.IsSelected = true;
             this.MenuTitle.PressColor = this.MenuTitle.HoverColor = this.MenuTitle.BaseColor = this.SelectedColor;
@@ -341,11 +341,11 @@ namespace BelvoTia.IControl
             // stays consistent after a toggle.
             if (this.IsOpen)
             {
-                this.MenuTitle.Image = (Image)BitMapHelper.BlendBitmap(Resources.chevron_down_gray, Color.Blue, 0xff);
+                this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_down_gray, Color.Blue, 255);
             }
             else
             {
-                this.MenuTitle.Image = (Image)BitMapHelper.BlendBitmap(Resources.chevron_up_gray, Color.Blue, 0xff);
+                this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_up_gray, Color.Blue, 255);
             }
         }
 
@@ -353,11 +353,11 @@ namespace BelvoTia.IControl
         {
             if (this.IsOpen)
             {
-                this.MenuTitle.Image = (Image)BitMapHelper.BlendBitmap(Resources.chevron_down_gray, Color.Gray, 0xff);
+                this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_down_gray, Color.Gray, 255);
             }
             else
             {
-                this.MenuTitle.Image = (Image)BitMapHelper.BlendBitmap(Resources.chevron_up_gray, Color.Gray, 0xff);
+                this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_up_gray, Color.Gray, 255);
             }
         }
 
@@ -376,9 +376,9 @@ namespace BelvoTia.IControl
                     {
                         for (int i = 0; i < this.HostMenuList.Items.Count; i++)
                         {
-                            if ((((IBootStrapItem) (object) this.HostMenuList.Items[i]) != this) && ((this.SubItems.Items.Count > 0) && ((IBootStrapItem) (object) this.HostMenuList.Items[i]).IsOpen))
+                            if ((((IBootStrapItem) this.HostMenuList.Items[i]) != this) && ((this.SubItems.Items.Count > 0) && ((IBootStrapItem) this.HostMenuList.Items[i]).IsOpen))
                             {
-                                ((IBootStrapItem) (object) this.HostMenuList.Items[i]).IsOpen = false;
+                                ((IBootStrapItem) this.HostMenuList.Items[i]).IsOpen = false;
                             }
                         }
                     }
@@ -408,7 +408,7 @@ namespace BelvoTia.IControl
             template.SelectedHeadImage = selectedhead;
             template.MouseEnter += new EventHandler<MouseEventArgs>(this.SubItemMouseEnter);
             template.MouseLeave += new EventHandler(this.SubItemMouseLeave);
-            template.MouseClick += new EventHandler<DuiMouseEventArgs>(this.SubItemMouseDown);
+            template.MouseClick += new EventHandler<DuiMouseEventArgs>(this.SubItemMouseClick);
             template.MouseDoubleClick += new EventHandler<DuiMouseEventArgs>(this.SubItemMouseDoubleClick);
             template.Image = head;
             template.ImageAlign = ContentAlignment.MiddleLeft;
@@ -446,7 +446,7 @@ namespace BelvoTia.IControl
                 if (base.Height >= height)
                 {
                     base.Height = height;
-                    this.MenuList.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(50, 0xff, 0xff, 0xff);
+                    this.MenuList.InnerScrollBar.ScrollBarNormalColor = Color.FromArgb(50, 255, 255, 255);
                     return false;
                 }
                 // Grows by about a fifth of the remaining gap per tick, plus one. Example: at
@@ -473,7 +473,7 @@ namespace BelvoTia.IControl
             this.duiPictureBox1.BackgroundImage = this.SelectedHeadImage;
             template.ForeColor = this.FontSelectedColor;
             template.BackColor = this.SelectedColor;
-            template.Image = (Image) template.SelectedHeadImage;
+            template.Image = template.SelectedHeadImage;
             if (this.HostMenuList != null)
             {
                 this.HostMenuList.OnMenuItemDoubleClick(new MenuItemArge { 
@@ -487,7 +487,7 @@ namespace BelvoTia.IControl
             }
         }
 
-        private void SubItemMouseDown(object sender, MouseEventArgs e)
+        private void SubItemMouseClick(object sender, MouseEventArgs e)
         {
             if (this.SelectedSubItem != null)
             {
@@ -497,7 +497,7 @@ namespace BelvoTia.IControl
             this.SelectedSubItem = template;
             template.ForeColor = this.FontSelectedColor;
             template.BackColor = this.SelectedColor;
-            template.Image = (Image) template.SelectedHeadImage;
+            template.Image = template.SelectedHeadImage;
             if (this.HostMenuList != null)
             {
                 this.HostMenuList.OnMenuItemClick(new MenuItemArge { 
@@ -519,7 +519,7 @@ namespace BelvoTia.IControl
             {
                 template.ForeColor = this.FontHoverColor;
                 template.BackColor = this.HoverColor;
-                template.Image = (Image) template.HoverHeadImage;
+                template.Image = template.HoverHeadImage;
             }
             if (this.HostMenuList != null)
             {
@@ -542,7 +542,7 @@ namespace BelvoTia.IControl
             {
                 template.ForeColor = this.FontNormalColor;
                 template.BackColor = this.NormalColor;
-                template.Image = (Image) template.HeadImage;
+                template.Image = template.HeadImage;
             }
             if (this.HostMenuList != null)
             {
@@ -621,12 +621,12 @@ namespace BelvoTia.IControl
                     {
                         for (int i = 0; i < this.HostMenuList.Items.Count; i++)
                         {
-                            ((IBootStrapItem) (object) this.HostMenuList.Items[i]).IsSelected = false;
+                            ((IBootStrapItem) this.HostMenuList.Items[i]).IsSelected = false;
                             // This item is skipped here; otherwise the recursive setter call would
                             // clear the value just assigned.
-                            if (((object) this.HostMenuList.Items[i]) != this)
+                            if (this.HostMenuList.Items[i] != this)
                             {
-                                ((IBootStrapItem) (object) this.HostMenuList.Items[i]).SelectedSubItem = null;
+                                ((IBootStrapItem) this.HostMenuList.Items[i]).SelectedSubItem = null;
                             }
                         }
                     }
@@ -643,13 +643,13 @@ namespace BelvoTia.IControl
                         {
                             item.ForeColor = this.FontNormalColor;
                             item.BackColor = this.NormalColor;
-                            item.Image = (Image) item.HeadImage;
+                            item.Image = item.HeadImage;
                         }
                         else
                         {
                             item.ForeColor = this.FontSelectedColor;
                             item.BackColor = this.SelectedColor;
-                            item.Image = (Image) item.SelectedHeadImage;
+                            item.Image = item.SelectedHeadImage;
                         }
                     }
                 }
@@ -678,11 +678,11 @@ namespace BelvoTia.IControl
                 this._isOpen = value;
                 if (this.IsOpen)
                 {
-                    this.MenuTitle.Image = (Image) BitMapHelper.BlendBitmap(Resources.chevron_down_gray, this.MenuTitle.IsMouseEnter ? Color.Blue : Color.Gray, 0xff);
+                    this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_down_gray, this.MenuTitle.IsMouseEnter ? Color.Blue : Color.Gray, 255);
                 }
                 else
                 {
-                    this.MenuTitle.Image = (Image) BitMapHelper.BlendBitmap(Resources.chevron_up_gray, this.MenuTitle.IsMouseEnter ? Color.Blue : Color.Gray, 0xff);
+                    this.MenuTitle.Image = BitMapHelper.BlendBitmap(Resources.chevron_up_gray, this.MenuTitle.IsMouseEnter ? Color.Blue : Color.Gray, 255);
                 }
                 if (!this._isOpen)
                 {
@@ -850,10 +850,10 @@ namespace BelvoTia.IControl
                     this.MenuTitle.Borders.LeftColor = this.HostMenuList.SelectedLeftColor;
                     for (int i = 0; i < this.HostMenuList.Items.Count; i++)
                     {
-                        if (((object) this.HostMenuList.Items[i]) != this)
+                        if (this.HostMenuList.Items[i] != this)
                         {
-                            ((IBootStrapItem) (object) this.HostMenuList.Items[i]).IsSelected = false;
-                            ((IBootStrapItem) (object) this.HostMenuList.Items[i]).SelectedSubItem = null;
+                            ((IBootStrapItem) this.HostMenuList.Items[i]).IsSelected = false;
+                            ((IBootStrapItem) this.HostMenuList.Items[i]).SelectedSubItem = null;
                         }
                     }
                 }

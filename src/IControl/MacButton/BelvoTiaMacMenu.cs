@@ -497,25 +497,23 @@ namespace BelvoTia.IControl.MacButton
 
                 if (menuItem.MenuItemType != MacMenuItemType.Separator)
                 {
-                    
-                    BelvoTiaMacMenuItem otherItem = MacItems[i];
                     if (HoveIndex == -1)//离开
                     {
-                        otherItem.isLeave = false;
+                        menuItem.isLeave = false;
                         // The callback repeats while it returns true and stops as soon as an item
                         // is hovered again.
-                        otherItem.DoEffect(() =>
+                        menuItem.DoEffect(() =>
                         {
                             if (HoveIndex != -1)
                             {
                                 return false;
                             }
-                            if (otherItem.Width > MinSize)
+                            if (menuItem.Width > MinSize)
                             {
                                 // Shrinks 4 px per step, so 130 down to 80 takes 13 steps and ends
                                 // at 78, which the final step snaps back to MinSize.
-                                otherItem.Width -= 4;
-                                otherItem.Height = otherItem.Width + 30;
+                                menuItem.Width -= 4;
+                                menuItem.Height = menuItem.Width + 30;
                                 
                                 LayoutContent();
 
@@ -525,8 +523,8 @@ namespace BelvoTia.IControl.MacButton
                             {
                                 
                                 LayoutContent();
-                                otherItem.Width = MinSize;
-                                otherItem.Height = otherItem.Width + 30;
+                                menuItem.Width = MinSize;
+                                menuItem.Height = menuItem.Width + 30;
 
                                 return false;
                             }
@@ -602,7 +600,7 @@ namespace BelvoTia.IControl.MacButton
             base.Dispose(disposing);
         }
 
-        #region CIL
+        #region 组件设计器生成的代码
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

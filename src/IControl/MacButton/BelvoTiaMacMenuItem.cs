@@ -80,8 +80,7 @@ namespace BelvoTia.IControl.MacButton
             get
             {
                 //父控件container.
-                var con = HostControl as BelvoTiaMacMenu;
-                return con;
+                return HostControl as BelvoTiaMacMenu;
             }
         }
 
@@ -294,13 +293,13 @@ namespace BelvoTia.IControl.MacButton
                                                        {
                                                            if (Top == top)
                                                            {
-                                                               var cc = HostMacMenu;
-                                                               if (cc != null)
+                                                               var host = HostMacMenu;
+                                                               if (host != null)
                                                                {
                                                                    // Finally snaps the item to the host's bottom edge,
                                                                    // e.g. height 200, item 166 and bottom margin 10
                                                                    // gives Top 24.
-                                                                   var y = cc.ContainerControl.Height - this.Height - cc.OffsetMargin.Bottom;
+                                                                   var y = host.ContainerControl.Height - this.Height - host.OffsetMargin.Bottom;
                                                                    this.DoEffect<BelvoTiaMacMenuItem>(Top, y, 100, "Top", new Action<bool>(f =>
                                                                        {
 
@@ -348,11 +347,11 @@ namespace BelvoTia.IControl.MacButton
         private void BelvoTiaMacMenuItem_MouseMove(object sender, DuiMouseEventArgs e)
         {
             // Converts the pointer to host coordinates on X only; Y stays relative to this item.
-            var container = new Point(this.Location.X + e.X, e.Y);
+            var hostPoint = new Point(this.Location.X + e.X, e.Y);
             var hostMac = HostMacMenu;
             if (hostMac != null)
             {
-                hostMac.EnterAnimotion(container);
+                hostMac.EnterAnimotion(hostPoint);
             }
         }
 

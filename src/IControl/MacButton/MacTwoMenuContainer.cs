@@ -64,8 +64,8 @@ namespace BelvoTia.IControl.MacButton
                 }
                 BcMenu.Controls.Clear();
                 // Row count is the ceiling of Count / 6, so 6 items give 1 row and 7 give 2.
-                int heitemp = (this._menuItem.Count / 6) + ((this._menuItem.Count % 6 > 0) ? 1 : 0);
-                heitemp = (heitemp == 0) ? 1 : heitemp;
+                int rowCount = (this._menuItem.Count / 6) + ((this._menuItem.Count % 6 > 0) ? 1 : 0);
+                rowCount = (rowCount == 0) ? 1 : rowCount;
 
                 int posX = 5;
                 int posY = 5;
@@ -87,7 +87,7 @@ namespace BelvoTia.IControl.MacButton
 
                 // Each row is 95 high (90 item plus 5 gap), plus the bottom button, the caption
                 // strip and fixed padding. With seven items that is 2 rows, 190 plus the rest.
-                this.Height = heitemp * 95 + DbBotton.Height + 2 + duiBaseControl1.Height + 20;
+                this.Height = rowCount * 95 + DbBotton.Height + 2 + duiBaseControl1.Height + 20;
                 // Width caps at 445 for more than six items: 6*70 + 5*5 = 445, so a full row of
                 // six plus 20 padding. With three items: 3*70 + 2*5 + 20 = 240.
                 this.Width = (this._menuItem.Count > 6 ? 445 : this._menuItem.Count * 70 + (this._menuItem.Count - 1) * 5) + 20;
@@ -104,12 +104,12 @@ namespace BelvoTia.IControl.MacButton
             MacTwoMenuItem item = sender as MacTwoMenuItem;
             if (item != null)
             {
-                BelvoTiaMacMenu frm = HostControl as BelvoTiaMacMenu;
-                if (frm != null)
+                BelvoTiaMacMenu menu = HostControl as BelvoTiaMacMenu;
+                if (menu != null)
                 {
                     // The index sent is the item's position in BcMenu, which matches its index in
                     // MenuItems because items are added in list order.
-                    frm.OnTwoMenuItemClick(sender, new DSkin.Controls.ItemClickEventArgs(BcMenu.Controls.IndexOf(item), item, e.Button, e.Clicks, e.X, e.Y, e.Delta));
+                    menu.OnTwoMenuItemClick(sender, new DSkin.Controls.ItemClickEventArgs(BcMenu.Controls.IndexOf(item), item, e.Button, e.Clicks, e.X, e.Y, e.Delta));
                 }
             }
         }
