@@ -121,15 +121,15 @@ namespace BelvoTia.IControl
                 if (IsFullItem)
                     SetSize();
             };
-            MouseMove += Item_MouseEnter;
-            MouseLeave += Item_MouseLeave;
+            MouseMove += BelvoTiaDynamicTabBar_MouseMove;
+            MouseLeave += BelvoTiaDynamicTabBar_MouseLeave;
         }
 
         /// <summary>
-        /// This runs on every MouseMove, not only on enter. It records which tab is under the
-        /// cursor, or -1 for none, and starts a hover slide only if one is not already running.
+        /// Records which tab is under the cursor, or -1 for none, and starts a hover slide only if
+        /// one is not already running.
         /// </summary>
-        private void Item_MouseEnter(object sender, MouseEventArgs e)
+        private void BelvoTiaDynamicTabBar_MouseMove(object sender, MouseEventArgs e)
         {
             bool IsContain = false;
             for (int i = 0; i < Items.Count; i++)
@@ -157,7 +157,7 @@ namespace BelvoTia.IControl
                 StyleAnimation();
             }
         }
-        private void Item_MouseLeave(object sender, EventArgs e)
+        private void BelvoTiaDynamicTabBar_MouseLeave(object sender, EventArgs e)
         {
             isEnter = false;
             this.isLeave = true;
@@ -1130,15 +1130,14 @@ namespace BelvoTia.IControl
                 return;
 
             // The rounded outline is inset 3 pixels from the left of the tab and 5 pixels from the
-            // top and bottom. The variable names are swapped: "height" holds the width and "width"
-            // holds the height.
+            // top and bottom.
             Point pont1 = new Point(Items[SelectedIndex].Location.X + 3, 5);
-            int height = Items[SelectedIndex].Width - 3;
-            int width = Height - 10;
+            int width = Items[SelectedIndex].Width - 3;
+            int height = Height - 10;
             using (Pen p2 = new Pen(style5lineColor, 0.5F))//画引线
             {
                 // Rounded corners have a radius of 6 on all four sides.
-                GraphicsPath gp = GraphicsPathHelper.CreatePath(new Rectangle(pont1, new Size(height, width)), 6, RoundStyle.All, true);
+                GraphicsPath gp = GraphicsPathHelper.CreatePath(new Rectangle(pont1, new Size(width, height)), 6, RoundStyle.All, true);
                 g.DrawPath(p2, gp);
             }
         }

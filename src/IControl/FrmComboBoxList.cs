@@ -141,7 +141,7 @@ namespace BelvoTia.IControl
          // padding gives 30 + 16 + 150 = 196.
          if (height > HostComboBox.ItemHeight * 5)
          {
-            this.Height = this.dSkinPanel1.Height + this.belvoTiaPanel1.Padding.Top + this.belvoTiaPanel1.Padding.Bottom+ + HostComboBox.ItemHeight * 5;
+            this.Height = this.dSkinPanel1.Height + this.belvoTiaPanel1.Padding.Top + this.belvoTiaPanel1.Padding.Bottom + HostComboBox.ItemHeight * 5;
          }
          else
          {

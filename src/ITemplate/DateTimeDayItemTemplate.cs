@@ -138,14 +138,14 @@ namespace BelvoTia.ITemplate
 
        private void DateTimeDayItemTemplate_MouseClick(object sender, DuiMouseEventArgs e)
        {
-           DuiBaseControl tem =Parent as DuiBaseControl;
-           if (tem != null)
+           DuiBaseControl parent =Parent as DuiBaseControl;
+           if (parent != null)
            {
                // Clears every sibling day cell so at most one per parent is checked; non-day
                // siblings are skipped by the cast.
-               for (int i = 0; i < tem.Controls.Count; i++)
+               for (int i = 0; i < parent.Controls.Count; i++)
                {
-                  DateTimeDayItemTemplate sub=tem.Controls[i] as DateTimeDayItemTemplate;
+                  DateTimeDayItemTemplate sub=parent.Controls[i] as DateTimeDayItemTemplate;
                   if (sub != null)
                   {
                       sub.IsChecked = false;
