@@ -21,8 +21,8 @@ namespace BelvoTia.IFrmPart
         {
             InitializeComponent();
             this.Text = tipInfo;
-            Size text = TextRenderer.MeasureText(tipInfo, this.Font);
-            this.ClientSize = new Size(text.Width + this.Padding.Horizontal, text.Height + this.Padding.Vertical);
+            Size textSize = TextRenderer.MeasureText(tipInfo, this.Font);
+            this.ClientSize = new Size(textSize.Width + this.Padding.Horizontal, textSize.Height + this.Padding.Vertical);
         }
 
         /// <summary>

@@ -71,14 +71,14 @@ namespace BelvoTia.IHelper
                     // column order in the grid decides cell order; a column with no matching
                     // description still gets an empty-string cell so every row has one cell per
                     // column.
-                    var animal = listColumns.FirstOrDefault(t => t.Name == DuiGridList.Columns[j].Name);
-                    if (animal != null)
+                    var columnInfo = listColumns.FirstOrDefault(t => t.Name == DuiGridList.Columns[j].Name);
+                    if (columnInfo != null)
                     {
                        
                        
 
                         Type t = listdata[i].GetType();
-                        if (animal.ControlType == ControlType.CheckBox)
+                        if (columnInfo.ControlType == ControlType.CheckBox)
                         {
                             // Checkbox cells never read the record's property; they always start
                             // as the string "false", and the prepared styled cell is discarded by
@@ -90,8 +90,8 @@ namespace BelvoTia.IHelper
                         // Key names a public instance property of the record's runtime type; when
                         // no such property exists the cell keeps its empty-string value instead of
                         // failing.
-                        PropertyInfo propertyinfo = t.GetProperty(animal.Key);
-                        dskingridlistcell.ItemType = animal.ControlType;
+                        PropertyInfo propertyinfo = t.GetProperty(columnInfo.Key);
+                        dskingridlistcell.ItemType = columnInfo.ControlType;
                         if (propertyinfo != null)
                         {
 
@@ -131,15 +131,14 @@ namespace BelvoTia.IHelper
                         dskingridlistcell.Font = new System.Drawing.Font("微软雅黑", 9);
 
 
-                        var animal = listColumns.FirstOrDefault(t => t.Name == DuiGridList.Columns[j].Name);
-                        if (animal != null)
+                        var columnInfo = listColumns.FirstOrDefault(t => t.Name == DuiGridList.Columns[j].Name);
+                        if (columnInfo != null)
                         {
                             // The property is looked up on the runtime type of each record, so
                             // items of a derived type in a List<T> expose their own properties
                             // too.
-                            T t1 = listdata[i];
-                            PropertyInfo propertyinfo = t1.GetType().GetProperty(animal.Key);
-                            dskingridlistcell.ItemType = animal.ControlType;
+                            PropertyInfo propertyinfo = listdata[i].GetType().GetProperty(columnInfo.Key);
+                            dskingridlistcell.ItemType = columnInfo.ControlType;
                             if (propertyinfo != null)
                             {
 
@@ -150,7 +149,7 @@ namespace BelvoTia.IHelper
                             // Plain cells get the textbox template and checkbox cells the checkbox
                             // template; other control types keep the value read above with no
                             // template set.
-                            switch (animal.ControlType)
+                            switch (columnInfo.ControlType)
                             {
                                 case ControlType.None:
                                     dskingridlistcell.Template =typeof(GridCellTextBoxTemplate);

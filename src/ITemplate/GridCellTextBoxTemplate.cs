@@ -86,9 +86,9 @@ namespace BelvoTia.ITemplate
                         {
                             // The row index comes from the grid's selected item, so the report
                             // assumes the edited cell is in the selected row.
-                            var linnIndex = host.Rows.IndexOf(this.DSkinGridList.SelectedItem);
+                            var rowIndex = host.Rows.IndexOf(this.DSkinGridList.SelectedItem);
                             var cellIndex = host.SelectedItem.Cells.IndexOf(this.DSkinGridListCell);
-                            host.OnCellValueChanged(new CellEvenArgs { cellIndex = cellIndex, rowIndex = linnIndex });
+                            host.OnCellValueChanged(new CellEvenArgs { cellIndex = cellIndex, rowIndex = rowIndex });
                         }
                     }
                 }

@@ -157,13 +157,13 @@ namespace DSkin.Controls
                                             // move with the content. One line sits at the right
                                             // edge of each visible column. With scroll 50 and
                                             // widths 100 and 80, the lines fall at x=50 and x=130.
-                                            int _width = -datawindow.HScrollBar.Value;
+                                            int lineX = -datawindow.HScrollBar.Value;
                                             for (int i = 0; i < datawindow.Columns.Count; i++)
                                             {
                                                 if (datawindow.Columns[i].Visble)
                                                 {
-                                                    _width += datawindow.Columns[i].Width;
-                                                    e.Graphics.DrawLine(pen, _width, 0, _width, row.Height);
+                                                    lineX += datawindow.Columns[i].Width;
+                                                    e.Graphics.DrawLine(pen, lineX, 0, lineX, row.Height);
                                                 }
                                             }
                                         }
